@@ -306,7 +306,7 @@ namespace JeusManager
                 if (c is MonacoEditorView monaco)
                 {
                     // 라이트/다크 모두 동일한 에디터 테마를 유지합니다.
-                    monaco.Theme = isDark ? MonacoTheme.VSDark : MonacoTheme.VSDark;
+                    monaco.Theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs_dark;
                     continue;
                 }
 

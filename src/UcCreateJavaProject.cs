@@ -97,7 +97,7 @@ public class UcCreateJavaProject : UserControl
 
     public void ReloadTheme(bool isDark)
     {
-        monacoFileContents.Theme = isDark ? MonacoTheme.Dark : MonacoTheme.Light;
+        monacoFileContents.Theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs;
     }
 
     private void SetStatus(string message, Color? color = null)

@@ -1589,7 +1589,6 @@ public class UcSqlViewer : UserControl
         txtSearchFilter.Font = new Font("맑은 고딕", 9.5f);
         txtSearchFilter.Location = new Point(102, 43);
         txtSearchFilter.Name = "txtSearchFilter";
-        txtSearchFilter.PlaceholderText = "쿼리ID / 테이블 / 내용 검색...";
         txtSearchFilter.Size = new Size(200, 24);
         txtSearchFilter.TabIndex = 6;
         txtSearchFilter.TextChanged += RebuildGridFromMemory;

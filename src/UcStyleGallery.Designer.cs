@@ -221,7 +221,6 @@ namespace JeusManager
             txtSearch.Font = new Font("Consolas", 10F);
             txtSearch.Location = new Point(62, 12);
             txtSearch.Name = "txtSearch";
-            txtSearch.PlaceholderText = "클래스명, 컴포넌트명, 이미지명 검색...";
             txtSearch.Size = new Size(270, 23);
             txtSearch.TabIndex = 1;
             txtSearch.TextChanged += txtSearch_TextChanged;

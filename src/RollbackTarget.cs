@@ -1,0 +1,10 @@
+namespace JeusManager
+{
+    /// <summary>Which deployed files a rollback restores.</summary>
+    public enum RollbackTarget
+    {
+        Java,
+        UI,
+        All
+    }
+}
