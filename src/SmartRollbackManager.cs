@@ -26,8 +26,9 @@ namespace JeusManager
                 string timeStamp = DateTime.Now.ToString("yyyyMMdd_HHmm");
                 string uniqueBackupFolder = Path.Combine(rootDir, timeStamp + "_" + moduleName.ToUpper());
                 // The drive colon is encoded as "_DRIVE" so the full absolute path can sit under
-                // the session folder. For example "D:\a\b.jsp" becomes "D_DRIVE\a\b.jsp".
-                string structureKeepPath = targetServerFilePath.Replace(":", "_DRIVE");
+                // the session folder. For example "D:\a\b.jsp" becomes "D_DRIVE\a\b.jsp"; a
+                // Unix "/a/b.jsp" drops its leading '/' and becomes "a/b.jsp".
+                string structureKeepPath = targetServerFilePath.Replace(":", "_DRIVE").TrimStart('/');
                 string backupFilePath = Path.Combine(uniqueBackupFolder, structureKeepPath);
 
                 Directory.CreateDirectory(Path.GetDirectoryName(backupFilePath));
@@ -93,6 +94,8 @@ namespace JeusManager
                 string relativePath = file.Substring(baseBackupDir.Length + 1);
                 // Every "_DRIVE" in the path is replaced, not just the drive prefix.
                 string originalPath = relativePath.Replace("_DRIVE", ":");
+                // A Unix path was stored without its leading '/', which is put back here.
+                if (!Path.IsPathRooted(originalPath)) originalPath = Path.DirectorySeparatorChar + originalPath;
                 try
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(originalPath));
