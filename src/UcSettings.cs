@@ -239,10 +239,10 @@ namespace JeusManager
                 GlobalConfig.SaveAllIniSettings(newSettings);
 
                 // The HKCU Run key makes Windows launch this executable at logon for the current
-                // user. If the key cannot be opened, the autostart choice is silently left
-                // unapplied.
-                using (RegistryKey? rk = Registry.CurrentUser.OpenSubKey(
-                    @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true))
+                // user. The key is created where it is missing (Mono's registry has none), so
+                // the autostart choice is always applied.
+                using (RegistryKey? rk = Registry.CurrentUser.CreateSubKey(
+                    @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run"))
                 {
                     if (rk != null)
                     {

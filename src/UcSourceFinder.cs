@@ -111,8 +111,8 @@ namespace JeusManager
                     if (!string.IsNullOrEmpty(prefix) && !string.IsNullOrEmpty(url))
                     {
                         // Normalizes to the form compared against relative directories, e.g.
-                        // "./svc/common/" becomes "svc\common".
-                        url = url.Replace("./", "").Replace("/", "\\").TrimEnd('\\');
+                        // "./svc/common/" becomes "svc\common" (on this platform "svc/common").
+                        url = url.Replace("./", "").Replace('/', Path.DirectorySeparatorChar).TrimEnd(Path.DirectorySeparatorChar);
                         // A later Service with the same url replaces the earlier prefix. Keys
                         // compare without case.
                         _serviceMappings[url] = prefix;
