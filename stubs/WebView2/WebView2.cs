@@ -67,7 +67,7 @@ namespace Microsoft.Web.WebView2.WinForms
         {
             e.Graphics.Clear(BackColor);
             string text = CoreWebView2?.Text ?? _source?.ToString() ?? "";
-            TextRenderer.DrawText(e.Graphics, text, Font, ClientRectangle, ForeColor, TextFormatFlags.NoPrefix | TextFormatFlags.TextBoxControl);
+            TextRenderer.DrawText(e.Graphics, text, Font, Rectangle.Inflate(ClientRectangle, -4, -2), ForeColor, TextFormatFlags.NoPrefix | TextFormatFlags.TextBoxControl);
         }
 
         public void BeginInit() { }
