@@ -77,6 +77,24 @@ namespace JeusManager.Tests
         }
 
         [Fact]
+        public void DoubleClickingARecentDashboardRowOpensItsBuilderTab()
+        {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "recent_projects.ini"));
+            BuildHistoryManager.AddRecentProject("🖥️ UI 화면", "/w/ui");
+            BuildHistoryManager.AddRecentProject("☕ Java 빌드", "/c/java");
+            using var form = OpenForm();
+            var tabs = Ui.Find<ModernTabControl>(form, "tabMain");
+            var grid = Ui.Find<DataGridView>(form, "dgvRecent");
+            Ui.Find<Button>(form, "btnNavHome").PerformClick();
+            var doubleClick = typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)!;
+
+            doubleClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+            Assert.Equal("tpJavaBuilder", tabs.SelectedTab.Name);
+            doubleClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
+            Assert.Equal("tpUiBuilder", tabs.SelectedTab.Name);
+        }
+
+        [Fact]
         public void FirstStartAsksForConsent_AndYesStoresIt()
         {
             File.Delete(GlobalConfig.INI_FILE_NAME);
