@@ -414,9 +414,9 @@ namespace JeusManager
             // Java is launched directly only when both the Ant launcher jar and the JDK tools.jar
             // exist. Otherwise ant.bat runs, with the same JVM options passed through ANT_OPTS.
             bool canDirectJava = File.Exists(antLauncherJar) && !string.IsNullOrEmpty(toolsJar);
-            // MS949 can be resolved only because the constructor registers the code pages
+            // Code page 949 can be resolved only because the constructor registers the code pages
             // provider. Build output is decoded with it.
-            var ms949 = Encoding.GetEncoding("MS949");
+            var ms949 = Encoding.GetEncoding(949);
 
             try
             {
@@ -799,7 +799,7 @@ namespace JeusManager
             try
             {
                 bool isMultiLineCommentOpen = false;
-                foreach (string line in File.ReadLines(filePath, Encoding.GetEncoding("MS949")))
+                foreach (string line in File.ReadLines(filePath, Encoding.GetEncoding(949)))
                 {
                     string trimmed = line.Trim();
                     if (trimmed.StartsWith("//")) continue;
