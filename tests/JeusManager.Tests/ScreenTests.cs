@@ -81,6 +81,10 @@ namespace JeusManager.Tests
                 ClickAndWait(uc, "btnApplyEclipse", "Eclipse");
                 Assert.Equal(Classpath, File.ReadAllText(cp));
                 Assert.Empty(Directory.GetFiles(root, ".classpath_eclipse", SearchOption.AllDirectories));
+
+                // The log pane's copy button copies what was appended to it.
+                using (Ui.AnswerMessageBoxes(DialogResult.OK)) Ui.Find<Button>(uc, "btnCopyLog").PerformClick();
+                Assert.Contains("[완료] 성공: 2개, 실패: 0개", Clipboard.GetText());
             }
         }
 
