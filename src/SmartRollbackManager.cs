@@ -26,8 +26,9 @@ namespace JeusManager
                 string timeStamp = DateTime.Now.ToString("yyyyMMdd_HHmm");
                 string uniqueBackupFolder = Path.Combine(rootDir, timeStamp + "_" + moduleName.ToUpper());
                 // The drive colon is encoded as "_DRIVE" so the full absolute path can sit under
-                // the session folder. For example "D:\a\b.jsp" becomes "D_DRIVE\a\b.jsp".
-                string structureKeepPath = targetServerFilePath.Replace(":", "_DRIVE");
+                // the session folder. For example "D:\a\b.jsp" becomes "D_DRIVE\a\b.jsp", and
+                // "/a/b.jsp" (no drive) becomes "a/b.jsp".
+                string structureKeepPath = targetServerFilePath.Replace(":", "_DRIVE").TrimStart('/');
                 string backupFilePath = Path.Combine(uniqueBackupFolder, structureKeepPath);
 
                 Directory.CreateDirectory(Path.GetDirectoryName(backupFilePath));
@@ -89,10 +90,11 @@ namespace JeusManager
             foreach (string file in Directory.GetFiles(currentDir))
             {
                 // Strips the session root plus its separator to recover the encoded path, which is
-                // then decoded by turning "_DRIVE" back into ":".
+                // then decoded by turning "_DRIVE" back into ":" (or, where paths have no drive,
+                // by putting the root '/' back in front).
                 string relativePath = file.Substring(baseBackupDir.Length + 1);
                 // Every "_DRIVE" in the path is replaced, not just the drive prefix.
-                string originalPath = relativePath.Replace("_DRIVE", ":");
+                string originalPath = (Path.DirectorySeparatorChar == '/' ? "/" : "") + relativePath.Replace("_DRIVE", ":");
                 try
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(originalPath));

@@ -417,7 +417,7 @@ namespace JeusManager
                         string[] files = Directory.GetFiles(src, "*.*", SearchOption.AllDirectories);
                         foreach (string file in files)
                         {
-                            if (file.Contains("\\.svn\\") || file.Contains("\\.git\\") || file.Contains("\\.vs\\")) continue;
+                            if (file.Replace('/', '\\').Contains("\\.svn\\") || file.Replace('/', '\\').Contains("\\.git\\") || file.Replace('/', '\\').Contains("\\.vs\\")) continue;
                             // Relative paths keep the css, images or xtheme prefix, so the target
                             // mirrors webappsRoot\css\... under the target webapps folder.
                             string rel = file.Substring(webappsRoot.Length + 1);
@@ -641,7 +641,7 @@ namespace JeusManager
                     // version-control change list. The set is case-insensitive, so the scanner's
                     // paths must match the full paths returned by GetFiles.
                     if (smartSyncOnly && !modifiedSet.Contains(file)) continue;
-                    if (file.Contains("\\.svn\\") || file.Contains("\\.git\\") || file.Contains("\\.vs\\")) continue;
+                    if (file.Replace('/', '\\').Contains("\\.svn\\") || file.Replace('/', '\\').Contains("\\.git\\") || file.Replace('/', '\\').Contains("\\.vs\\")) continue;
                     string fileNameLower = WinFormsPath.GetFileName(file).ToLower();
                     if (fileNameLower.EndsWith(".bak") || fileNameLower.EndsWith(".keep") || fileNameLower.EndsWith(".unloaded") || fileNameLower.Contains("사본_") || fileNameLower == "build.xml" || fileNameLower.EndsWith("$.html")) continue;
 
