@@ -27,7 +27,7 @@ namespace JeusManager
                 string uniqueBackupFolder = Path.Combine(rootDir, timeStamp + "_" + moduleName.ToUpper());
                 // The drive colon is encoded as "_DRIVE" so the full absolute path can sit under
                 // the session folder. For example "D:\a\b.jsp" becomes "D_DRIVE\a\b.jsp".
-                string structureKeepPath = targetServerFilePath.Replace(":", "_DRIVE");
+                string structureKeepPath = targetServerFilePath.Replace(":", "_DRIVE").TrimStart('/');
                 string backupFilePath = Path.Combine(uniqueBackupFolder, structureKeepPath);
 
                 Directory.CreateDirectory(Path.GetDirectoryName(backupFilePath));
