@@ -299,6 +299,7 @@ namespace JeusManager
 
             btnStop.Enabled = false;
             btnRestart.Enabled = false;
+            Process stoppingProcess = serverProcess;
 
             monacoStop.Clear();
             monacoStop.AppendText("=== 작업 디렉토리: " + workDirectory + " ===", chkScrollStop.Checked);
@@ -354,8 +355,9 @@ namespace JeusManager
                     this.BeginInvoke(new Action(() =>
                     {
                         // The check runs on the UI thread, because the Exited handler also clears
-                        // serverProcess there. Both sides see a consistent value.
-                        if (serverProcess != null && !serverProcess.HasExited)
+                        // serverProcess there. Both sides see a consistent value. A server started
+                        // since (by Restart) is not the one this stop waits for.
+                        if (serverProcess != null && serverProcess == stoppingProcess && !serverProcess.HasExited)
                         {
                             monacoStop.AppendText("[안내] 서버 프로세스 잔류(데드락 의심) 시 강제 종료 트리거를 가동합니다.", chkScrollStop.Checked);
                             ForceKillJeusProcess();
@@ -394,7 +396,7 @@ namespace JeusManager
                 btnStop_Click(null, EventArgs.Empty);
 
                 int waitCount = 0;
-                while (serverProcess != null && !serverProcess.HasExited && waitCount < 15)
+                while (serverProcess != null && waitCount < 15)
                 {
                     await System.Threading.Tasks.Task.Delay(1000);
                     waitCount++;

@@ -161,7 +161,9 @@ namespace JeusManager.Tests
             Assert.True(Ui.WaitFor(() => StopLog.Contains("jdown: JEUS server stopped") && File.Exists(pidFile) && JavaPid() != first, 20000), StopLog + Console);
             Assert.True(Ui.WaitFor(() => Console.Contains("JEUS server started") && Badge == "🟢 Running"), Console);
             Assert.False(Alive(first));
+            Ui.Pump(3500);   // the stop's 3 s grace ends and must leave the new server alone
             Assert.True(Alive(JavaPid()));
+            Assert.Equal("🟢 Running", Badge);
         }
 
         [Fact]
