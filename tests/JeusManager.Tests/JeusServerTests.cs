@@ -7,8 +7,7 @@ namespace JeusManager.Tests
 {
     /// <summary>
     /// Temp JEUS root with the stand-in scripts of stubs/jeus/bin, WORK_DIR pointing at its bin and
-    /// stubs/bin (cmd.exe, taskkill) on PATH. The screens are hosted in a plain Form: the main
-    /// form's resources are missing in this tree.
+    /// stubs/bin (cmd.exe, taskkill) on PATH. The screens are hosted in a plain Form.
     /// </summary>
     public abstract class JeusRootFixture : IDisposable
     {
@@ -255,6 +254,31 @@ namespace JeusManager.Tests
         }
 
         public void Dispose() => _timer.Dispose();
+    }
+
+    public class JeusHotkeyTests : JeusRootFixture
+    {
+        [Fact]
+        public void CtrlShiftF5HotkeyStartsTheServerAndMarksItsTab_ThenStopsIt()
+        {
+            GlobalConfig.SetIniValue("TELEMETRY_CONSENT", "true");
+            string shadow = Path.Combine(Path.GetDirectoryName(typeof(UcJeusManager).Assembly.Location)!, "libtoolhelp32.so");
+            if (!File.Exists(shadow)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libtoolhelp32.so"), shadow);
+            UseUiContext();
+            using var form = new JeusSeverManagerForm();
+            form.Show();
+            Ui.Find<Button>(form, "btnNavJeus").PerformClick();
+            var jeus = Ui.Find<UcJeusManager>(form, "ucJeusManager1");
+            var running = typeof(JeusSeverManagerForm).GetField("_isJeusRunning", BindingFlags.NonPublic | BindingFlags.Instance)!;
+            var wndProc = typeof(JeusSeverManagerForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)!;
+            void Hotkey() => wndProc.Invoke(form, new object[] { Message.Create(form.Handle, 0x0312, (IntPtr)1, IntPtr.Zero) });
+
+            Hotkey();
+            Assert.True(Ui.WaitFor(() => Editor(jeus, "monacoStart").Contains("JEUS server started") && (bool)running.GetValue(form)!), Editor(jeus, "monacoStart"));
+
+            Hotkey();
+            Assert.True(Ui.WaitFor(() => !(bool)running.GetValue(form)!), Editor(jeus, "monacoStop"));
+        }
     }
 
     public class JeusConfigAnalyzerTests : JeusRootFixture
