@@ -9,7 +9,7 @@ namespace JeusManager.Tests
         private static JeusSeverManagerForm OpenForm()
         {
             GlobalConfig.EnsureDefaultIni();
-            GlobalConfig.SaveAllIniSettings(new Dictionary<string, string> { { "TELEMETRY_CONSENT", "true" } });
+            GlobalConfig.SaveAllIniSettings(new Dictionary<string, string> { { "TELEMETRY_CONSENT", "true" }, { "AUTO_START_JEUS", "false" } });
             var form = new JeusSeverManagerForm();
             form.Show();
             Ui.Pump(200);
