@@ -21,7 +21,8 @@ namespace JeusManager.Tests
             while (!Directory.Exists(Path.Combine(repo, "stubs", "jeus"))) repo = Path.GetDirectoryName(repo.TrimEnd('/'))!;
             Bin = Path.Combine(Root, "bin");
             Directory.CreateDirectory(Bin);
-            foreach (var f in Directory.GetFiles(Path.Combine(repo, "stubs", "jeus", "bin"))) File.Copy(f, Path.Combine(Bin, Path.GetFileName(f)));
+            // cp keeps the scripts' exec bits; Mono's File.Copy was once seen spinning here.
+            Process.Start("cp", $"-p {string.Join(" ", Directory.GetFiles(Path.Combine(repo, "stubs", "jeus", "bin")))} {Bin}")!.WaitForExit();
             string stubBin = Path.Combine(repo, "stubs", "bin"), path = Environment.GetEnvironmentVariable("PATH") ?? "";
             if (!path.StartsWith(stubBin)) Environment.SetEnvironmentVariable("PATH", stubBin + ":" + path);
             GlobalConfig.SaveAllIniSettings(new Dictionary<string, string> { { "WORK_DIR", Bin }, { "AUTO_START_JEUS", "false" } });
@@ -47,7 +48,7 @@ namespace JeusManager.Tests
         {
             // xunit shadow-copies JeusManager.exe (with its .config) but not the Toolhelp32 stand-in beside it.
             string shadow = Path.Combine(Path.GetDirectoryName(typeof(UcJeusManager).Assembly.Location)!, "libtoolhelp32.so");
-            if (!File.Exists(shadow)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libtoolhelp32.so"), shadow);
+            if (!File.Exists(shadow)) File.WriteAllBytes(shadow, File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libtoolhelp32.so")));
             _uc = new UcJeusManager { Dock = DockStyle.Fill };
             Host.Controls.Add(_uc);
             Host.Show();
@@ -114,7 +115,7 @@ namespace JeusManager.Tests
         {
             File.WriteAllText(Path.Combine(Bin, "jeus.cmd"),
                 "echo '3 rows selected'\necho 'Errors: 0'\necho 'ORA-00942: table or view does not exist'\necho 'update t set a = 1'\n" +
-                "echo 'plain boot line'\necho 'disk warning' >&2\n");
+                "echo 'plain boot line'\necho 'disk warning' >&2\nsleep 0.5\n");
 
             ShowTracer();
             Click("btnStart");
@@ -263,7 +264,7 @@ namespace JeusManager.Tests
         {
             GlobalConfig.SetIniValue("TELEMETRY_CONSENT", "true");
             string shadow = Path.Combine(Path.GetDirectoryName(typeof(UcJeusManager).Assembly.Location)!, "libtoolhelp32.so");
-            if (!File.Exists(shadow)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libtoolhelp32.so"), shadow);
+            if (!File.Exists(shadow)) File.WriteAllBytes(shadow, File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libtoolhelp32.so")));
             UseUiContext();
             using var form = new JeusSeverManagerForm();
             form.Show();
