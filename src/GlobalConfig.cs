@@ -349,6 +349,47 @@ namespace JeusManager
             return true;
         }
 
+        public static void CheckAllChildNodes(TreeNode treeNode, bool nodeChecked)
+        {
+            foreach (TreeNode node in treeNode.Nodes)
+            {
+                node.Checked = nodeChecked;
+                CheckAllChildNodes(node, nodeChecked);
+            }
+        }
+
+        /// <summary>
+        /// A parent is checked only when all of its children are. The rule is applied recursively
+        /// up to the root, so unchecking one leaf unchecks every ancestor.
+        /// </summary>
+        public static void UpdateParentNodeCheckState(TreeNode node)
+        {
+            TreeNode? parentNode = node.Parent;
+            if (parentNode != null)
+            {
+                bool allChecked = true;
+                foreach (TreeNode child in parentNode.Nodes) { if (!child.Checked) { allChecked = false; break; } }
+                parentNode.Checked = allChecked;
+                UpdateParentNodeCheckState(parentNode);
+            }
+        }
+
+        /// <summary>The Tags of the checked leaves: the project folders a build screen's tree selects.</summary>
+        public static List<string> GetCheckedProjects(TreeView tv)
+        {
+            List<string> list = new List<string>();
+            foreach (TreeNode n in tv.Nodes) { Recurse(n, ref list); }
+            return list;
+
+            void Recurse(TreeNode node, ref List<string> list)
+            {
+                // Only checked leaves with a Tag count. Group nodes with no projects never reach
+                // the tree, so a checked group contributes only through its children.
+                if (node.Checked && node.Nodes.Count == 0 && node.Tag != null) list.Add(node.Tag.ToString()!);
+                foreach (TreeNode child in node.Nodes) Recurse(child, ref list);
+            }
+        }
+
         public static void OpenXplatformManual(Control parent)
         {
             string chmPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), @"TOBESOFT\XPLATFORM\9.2\Help\XPlatform_Manual.chm");

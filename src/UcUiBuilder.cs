@@ -185,8 +185,8 @@ namespace JeusManager
             bool restoredChecked = GlobalConfig.RestoreTreeViewCheckedState("UI_BUILD", tvTarget);
             bool restoredExpanded = GlobalConfig.RestoreTreeViewExpandedState("UI_BUILD", tvTarget);
 
-            if (!restoredChecked) CheckAllChildNodes(rootNode, true);
-            foreach (TreeNode topGroup in rootNode.Nodes) UpdateParentNodeCheckState(topGroup);
+            if (!restoredChecked) GlobalConfig.CheckAllChildNodes(rootNode, true);
+            foreach (TreeNode topGroup in rootNode.Nodes) GlobalConfig.UpdateParentNodeCheckState(topGroup);
 
             isUpdatingChecks = false;
             if (!restoredExpanded && string.IsNullOrEmpty(filter)) rootNode.Expand();
@@ -201,8 +201,8 @@ namespace JeusManager
             isUpdatingChecks = true;
             if (e.Node != null)
             {
-                CheckAllChildNodes(e.Node, e.Node.Checked);
-                UpdateParentNodeCheckState(e.Node);
+                GlobalConfig.CheckAllChildNodes(e.Node, e.Node.Checked);
+                GlobalConfig.UpdateParentNodeCheckState(e.Node);
                 GlobalConfig.SaveTreeViewCheckedState("UI_BUILD", tvTarget);
             }
             isUpdatingChecks = false;
@@ -210,46 +210,6 @@ namespace JeusManager
 
         private void tvTarget_AfterExpand(object? sender, TreeViewEventArgs e) { if (!isUpdatingChecks) GlobalConfig.SaveTreeViewExpandedState("UI_BUILD", tvTarget); }
         private void tvTarget_AfterCollapse(object? sender, TreeViewEventArgs e) { if (!isUpdatingChecks) GlobalConfig.SaveTreeViewExpandedState("UI_BUILD", tvTarget); }
-
-        private void CheckAllChildNodes(TreeNode treeNode, bool nodeChecked)
-        {
-            foreach (TreeNode node in treeNode.Nodes)
-            {
-                node.Checked = nodeChecked;
-                CheckAllChildNodes(node, nodeChecked);
-            }
-        }
-
-        /// <summary>
-        /// A parent is checked only when all of its children are. The rule is applied recursively
-        /// up to the root, so unchecking one leaf unchecks every ancestor.
-        /// </summary>
-        private void UpdateParentNodeCheckState(TreeNode node)
-        {
-            TreeNode? parentNode = node.Parent;
-            if (parentNode != null)
-            {
-                bool allChecked = true;
-                foreach (TreeNode child in parentNode.Nodes) { if (!child.Checked) { allChecked = false; break; } }
-                parentNode.Checked = allChecked;
-                UpdateParentNodeCheckState(parentNode);
-            }
-        }
-
-        private List<string> GetCheckedProjects()
-        {
-            List<string> list = new List<string>();
-            foreach (TreeNode n in tvTarget.Nodes) { Recurse(n, ref list); }
-            return list;
-
-            void Recurse(TreeNode node, ref List<string> list)
-            {
-                // Only checked leaves with a Tag count. Group nodes with no projects never reach
-                // the tree, so a checked group contributes only through its children.
-                if (node.Checked && node.Nodes.Count == 0 && node.Tag != null) list.Add(node.Tag.ToString()!);
-                foreach (TreeNode child in node.Nodes) Recurse(child, ref list);
-            }
-        }
 
         private void InitializeGrid(List<string> projects)
         {
@@ -450,7 +410,7 @@ namespace JeusManager
 
         private void btnStartDeploy_Click(object sender, EventArgs e)
         {
-            List<string> targets = GetCheckedProjects();
+            List<string> targets = GlobalConfig.GetCheckedProjects(tvTarget);
             if (targets.Count == 0)
             {
                 MessageBox.Show("배포할 UI 프로젝트를 체크해주세요.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -462,7 +422,7 @@ namespace JeusManager
 
         private void btnSmartDeploy_Click(object sender, EventArgs e)
         {
-            List<string> targets = GetCheckedProjects();
+            List<string> targets = GlobalConfig.GetCheckedProjects(tvTarget);
             if (targets.Count == 0)
             {
                 MessageBox.Show("배포할 대상을 먼저 트리에서 체크해주세요.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
