@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Text;
+using System.Xml.Linq;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
 
@@ -388,6 +389,35 @@ namespace JeusManager
                 if (node.Checked && node.Nodes.Count == 0 && node.Tag != null) list.Add(node.Tag.ToString()!);
                 foreach (TreeNode child in node.Nodes) Recurse(child, ref list);
             }
+        }
+
+        /// <summary>
+        /// The Service entries (prefixid, url) of the typedef at the webapps root, in file order:
+        /// the first of these three files that exists is used, in this order. Entries missing
+        /// either attribute are skipped; with no file, or one that cannot be read, the list is empty.
+        /// </summary>
+        public static List<KeyValuePair<string, string>> ReadTypedefServices(string webappsPath)
+        {
+            var services = new List<KeyValuePair<string, string>>();
+            string xmlPath = new[]
+            {
+                Path.Combine(webappsPath, "default_typedef.xml"),
+                Path.Combine(webappsPath, "default.xt"),
+                Path.Combine(webappsPath, "TypeDefinition.xml")
+            }.FirstOrDefault(File.Exists);
+            if (xmlPath == null) return services;
+            try
+            {
+                XDocument doc = XDocument.Load(xmlPath);
+                foreach (var svc in doc.Descendants("Service"))
+                {
+                    string prefix = svc.Attribute("prefixid")?.Value ?? "";
+                    string url = svc.Attribute("url")?.Value ?? "";
+                    if (!string.IsNullOrEmpty(prefix) && !string.IsNullOrEmpty(url)) services.Add(new KeyValuePair<string, string>(prefix, url));
+                }
+            }
+            catch { }
+            return services;
         }
 
         public static void OpenXplatformManual(Control parent)

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Xml.Linq;
 
 namespace JeusManager
 {
@@ -79,43 +78,14 @@ namespace JeusManager
                 // The path and mappings change before the image cache is swapped, so nothing
                 // resolved against the old folder lands in the new cache.
                 WebappsPath = webapps;
-                _serviceUrls = LoadServiceUrls(webapps);
+                _serviceUrls = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                foreach (var svc in GlobalConfig.ReadTypedefServices(webapps)) _serviceUrls[svc.Key] = svc.Value;
                 foreach (var img in _retiredImages.Values) img?.Dispose();
                 _retiredImages = _images;
                 _images = new Dictionary<string, Image?>(StringComparer.OrdinalIgnoreCase);
                 AllStyles = map.Values.OrderBy(s => s.ComponentType, StringComparer.OrdinalIgnoreCase).ThenBy(s => s.ClassName, StringComparer.OrdinalIgnoreCase).ToList();
                 WatchStyleFolders(webapps);
             }
-        }
-
-        /// <summary>
-        /// The typedef at the webapps root maps each Service prefixid to its url, read from the
-        /// same three files, in the same order, as the source finder reads them.
-        /// </summary>
-        private static Dictionary<string, string> LoadServiceUrls(string webappsPath)
-        {
-            var result = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            string? xmlPath = new[]
-            {
-                Path.Combine(webappsPath, "default_typedef.xml"),
-                Path.Combine(webappsPath, "default.xt"),
-                Path.Combine(webappsPath, "TypeDefinition.xml")
-            }.FirstOrDefault(File.Exists);
-            if (xmlPath == null) return result;
-            try
-            {
-                foreach (var svc in XDocument.Load(xmlPath).Descendants("Service"))
-                {
-                    string prefix = svc.Attribute("prefixid")?.Value ?? "";
-                    string url = svc.Attribute("url")?.Value ?? "";
-                    if (!string.IsNullOrEmpty(prefix) && !string.IsNullOrEmpty(url))
-                    {
-                        result[prefix] = url;
-                    }
-                }
-            }
-            catch { }
-            return result;
         }
 
         /// <summary>

@@ -89,37 +89,17 @@ namespace JeusManager
         private void LoadServiceMappings(string webappsPath)
         {
             _serviceMappings.Clear();
-            // The first of these three files that exists is used, in this order.
-            string xmlPath = new[]
-            {
-                Path.Combine(webappsPath, "default_typedef.xml"),
-                Path.Combine(webappsPath, "default.xt"),
-                Path.Combine(webappsPath, "TypeDefinition.xml")
-            }.FirstOrDefault(File.Exists);
-
-            // With no file the mapping stays empty, and double-click falls back to the
+            // With no typedef file the mapping stays empty, and double-click falls back to the
             // folder-based include.
-            if (xmlPath == null) return;
-            try
+            foreach (var svc in GlobalConfig.ReadTypedefServices(webappsPath))
             {
-                XDocument doc = XDocument.Load(xmlPath);
-                var services = doc.Descendants("Service");
-                foreach (var svc in services)
-                {
-                    string prefix = svc.Attribute("prefixid")?.Value ?? "";
-                    string url = svc.Attribute("url")?.Value ?? "";
-                    if (!string.IsNullOrEmpty(prefix) && !string.IsNullOrEmpty(url))
-                    {
-                        // Normalizes to the form compared against relative directories, e.g.
-                        // "./svc/common/" becomes "svc\common" (on this platform "svc/common").
-                        url = url.Replace("./", "").Replace('/', Path.DirectorySeparatorChar).TrimEnd(Path.DirectorySeparatorChar);
-                        // A later Service with the same url replaces the earlier prefix. Keys
-                        // compare without case.
-                        _serviceMappings[url] = prefix;
-                    }
-                }
+                // Normalizes to the form compared against relative directories, e.g.
+                // "./svc/common/" becomes "svc\common" (on this platform "svc/common").
+                string url = svc.Value.Replace("./", "").Replace('/', Path.DirectorySeparatorChar).TrimEnd(Path.DirectorySeparatorChar);
+                // A later Service with the same url replaces the earlier prefix. Keys
+                // compare without case.
+                _serviceMappings[url] = svc.Key;
             }
-            catch { }
         }
 
         private void InitializeGridOnce()
