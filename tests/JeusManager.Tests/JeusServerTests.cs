@@ -26,6 +26,9 @@ namespace JeusManager.Tests
             string stubBin = Path.Combine(repo, "stubs", "bin"), path = Environment.GetEnvironmentVariable("PATH") ?? "";
             if (!path.StartsWith(stubBin)) Environment.SetEnvironmentVariable("PATH", stubBin + ":" + path);
             GlobalConfig.SaveAllIniSettings(new Dictionary<string, string> { { "WORK_DIR", Bin }, { "AUTO_START_JEUS", "false" } });
+            // xunit shadow-copies JeusManager.exe (with its .config) but not the Toolhelp32 stand-in beside it.
+            string shadow = Path.Combine(Path.GetDirectoryName(typeof(UcJeusManager).Assembly.Location)!, "libtoolhelp32.so");
+            if (!File.Exists(shadow)) File.WriteAllBytes(shadow, File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libtoolhelp32.so")));
         }
 
         /// <summary>As under Application.Run, async handlers resume on the UI thread: xunit's own context would wait for them after a failed assert and hang.</summary>
@@ -46,9 +49,6 @@ namespace JeusManager.Tests
 
         public JeusServerTests()
         {
-            // xunit shadow-copies JeusManager.exe (with its .config) but not the Toolhelp32 stand-in beside it.
-            string shadow = Path.Combine(Path.GetDirectoryName(typeof(UcJeusManager).Assembly.Location)!, "libtoolhelp32.so");
-            if (!File.Exists(shadow)) File.WriteAllBytes(shadow, File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libtoolhelp32.so")));
             _uc = new UcJeusManager { Dock = DockStyle.Fill };
             Host.Controls.Add(_uc);
             Host.Show();
@@ -263,8 +263,6 @@ namespace JeusManager.Tests
         public void CtrlShiftF5HotkeyStartsTheServerAndMarksItsTab_ThenStopsIt()
         {
             GlobalConfig.SetIniValue("TELEMETRY_CONSENT", "true");
-            string shadow = Path.Combine(Path.GetDirectoryName(typeof(UcJeusManager).Assembly.Location)!, "libtoolhelp32.so");
-            if (!File.Exists(shadow)) File.WriteAllBytes(shadow, File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libtoolhelp32.so")));
             UseUiContext();
             using var form = new JeusSeverManagerForm();
             form.Show();
