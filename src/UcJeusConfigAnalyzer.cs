@@ -150,9 +150,9 @@ namespace JeusManager
             if (string.IsNullOrEmpty(basePath)) return Path.GetFileName(fullPath);
             if (fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
             {
-                // Leading separators are trimmed, so the key never starts with a slash.
+                // Leading separators are trimmed, so the key never starts with a slash; '/' becomes '\'.
                 string rel = fullPath.Substring(basePath.Length).TrimStart('\\', '/');
-                return string.IsNullOrEmpty(rel) ? Path.GetFileName(fullPath) : rel;
+                return string.IsNullOrEmpty(rel) ? Path.GetFileName(fullPath) : rel.Replace('/', '\\');
             }
             return Path.GetFileName(fullPath);
         }

@@ -310,7 +310,7 @@ namespace JeusManager.Tests
         private TreeNode SelectConfigFile()
         {
             UseUiContext();
-            TreeNode folder = _tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "📁 config");
+            TreeNode folder = _tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "📁 config [📖해설]");
             folder.Expand();
             TreeNode file = folder.Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith("📄 JEUSMain.xml"));
             _tree.SelectedNode = file;
@@ -321,7 +321,7 @@ namespace JeusManager.Tests
         public void ListsTheJeusRoot_ShowsAFile_AndSavesAnEditWithABackup()
         {
             Assert.Equal(Root, Ui.Find<TextBox>(_uc, "txtJeusHome").Text);
-            Assert.Equal(new[] { "📁 bin", "📁 config" }, _tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
+            Assert.Equal(new[] { "📁 bin [📖해설]", "📁 config [📖해설]" }, _tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
 
             SelectConfigFile();
             Assert.True(Ui.WaitFor(() => Editor(_uc, "monacoRealFile") == "<jeus-system><node>n1</node></jeus-system>"));
@@ -337,6 +337,19 @@ namespace JeusManager.Tests
         }
 
         [Fact]
+        public void BuiltInDictionary_MarksFixedEntriesByTheirBackslashKeys_AndShowsTheSummary()
+        {
+            UseUiContext();
+            TreeNode bin = _tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => (string?)n.Tag == Bin);
+            Assert.Equal("📁 bin [📖해설]", bin.Text);
+            bin.Expand();
+            Assert.Contains("📄 jeus.cmd [📖해설]", bin.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            _tree.SelectedNode = bin;
+            var commentary = Ui.Find<MonacoEditorView>(_uc, "monacoCommentary");
+            Assert.True(Ui.WaitFor(() => commentary.EditorText.StartsWith("### 📁 bin\n\n> **[역할]** JEUS를 기동")), commentary.EditorText);
+        }
+
+        [Fact]
         public void AuthorMode_SavesFindsByTagAndDeletesACommentary()
         {
             TreeNode file = SelectConfigFile();
@@ -344,7 +357,7 @@ namespace JeusManager.Tests
             Assert.True(Ui.WaitFor(() => commentary.EditorText.StartsWith("> 아직 `JEUSMain.xml`")), commentary.EditorText);
             Ui.Pump(300);
             Ui.Find<Button>(_uc, "lblCommentaryTitle").PerformClick();
-            Assert.True(Ui.WaitFor(() => commentary.EditorText.StartsWith("### ⚙️ config/JEUSMain.xml") && !commentary.IsReadOnly), commentary.EditorText);
+            Assert.True(Ui.WaitFor(() => commentary.EditorText.StartsWith("### ⚙️ config\\JEUSMain.xml") && !commentary.IsReadOnly), commentary.EditorText);
             Ui.Pump(300);
             commentary.EditorText = "## 노드 설정";
             Ui.Find<TextBox>(_uc, "txtSearchTags").Text = " cluster, ,node-name ";
@@ -353,7 +366,7 @@ namespace JeusManager.Tests
             Assert.True(Ui.WaitFor(() => save.Text == "📝 해설 저장"));
 
             string json = File.ReadAllText(DictionaryFile);
-            Assert.Contains("\"config/JEUSMain.xml\"", json);
+            Assert.Contains("\"config\\\\JEUSMain.xml\"", json);
             Assert.Contains("\"SummaryMarkdown\": \"## 노드 설정\"", json);
             Assert.Matches(@"""SearchTags"": \[\s*""cluster"",\s*""node-name""\s*\]", json);
             Assert.EndsWith(" [📖해설]", file.Text);
@@ -370,7 +383,7 @@ namespace JeusManager.Tests
                 Assert.Contains("'JEUSMain.xml' 항목의 해설 및 태그 데이터를 삭제", mb.Texts.Single());
             }
             Assert.True(Ui.WaitFor(() => delete.Text == deleteText));
-            Assert.DoesNotContain("JEUSMain.xml", File.ReadAllText(DictionaryFile));
+            Assert.DoesNotContain("\"config\\\\JEUSMain.xml\"", File.ReadAllText(DictionaryFile));
             Assert.Equal("", Ui.Find<TextBox>(_uc, "txtSearchTags").Text);
         }
     }
