@@ -129,6 +129,7 @@ namespace JeusManager
                 pnlDashboard.Visible = true;
                 _jeusJavaPid = -1;
                 _oomWarned = false;
+                _lastMonitorTime = DateTime.MinValue;
                 tmrMonitor.Start();
             }
             else

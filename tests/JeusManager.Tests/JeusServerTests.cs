@@ -151,10 +151,18 @@ namespace JeusManager.Tests
         }
 
         [Fact]
-        public void RestartStopsTheServerAndStartsANewOne()
+        public void RestartStopsTheServerAndStartsANewOne_AndTheMonitorReadsNoNegativeCpu()
         {
+            // The first server burns CPU while booting, so a CPU baseline kept across the restart reads negative.
+            string java = Path.Combine(Bin, "java.exe");
+            File.WriteAllText(java, File.ReadAllText(java).Replace("stopping=\n", "stopping=\n[ -f \"$home/burned\" ] || { touch \"$home/burned\"; i=0; while [ $i -lt 300000 ]; do i=$((i+1)); done; }\n"));
+            Label cpu = Ui.Find<Label>(_uc, "lblCpuValue"), mem = Ui.Find<Label>(_uc, "lblMemValue");
+            var cpuReadings = new List<string>();
+            cpu.TextChanged += (s, e) => cpuReadings.Add(cpu.Text);
+            var pidField = typeof(UcJeusManager).GetField("_jeusJavaPid", BindingFlags.NonPublic | BindingFlags.Instance)!;
             StartServer();
             int first = JavaPid();
+            Assert.True(Ui.WaitFor(() => (int)pidField.GetValue(_uc)! == first && mem.Text != "0 MB", 8000));
 
             Click("btnRestart");
             string pidFile = Path.Combine(Root, "logs", "jeus.pid");
@@ -164,6 +172,8 @@ namespace JeusManager.Tests
             Ui.Pump(3500);   // the stop's 3 s grace ends and must leave the new server alone
             Assert.True(Alive(JavaPid()));
             Assert.Equal("🟢 Running", Badge);
+            Assert.True(Ui.WaitFor(() => (int)pidField.GetValue(_uc)! == JavaPid() && mem.Text != "0 MB", 8000));
+            Assert.DoesNotContain(cpuReadings, r => r.StartsWith("-"));
         }
 
         [Fact]
