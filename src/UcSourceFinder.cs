@@ -170,6 +170,7 @@ namespace JeusManager
                     }
                     lblStatus.Text = $"🔍 스캔 진행 중... (현재 {allResults.Count}건 발견 - 끝날 때까지 잠시만 기다려주세요)";
                 }
+                await searchTask;
 
                 // A final drain is needed because items can be enqueued after the last loop pass
                 // and before the task reports completion.

@@ -206,6 +206,13 @@ namespace JeusManager.Tests
                 var rx = Search(uc, @"gv_\w+\s*=", defOnly: false, regex: true);
                 Assert.Equal(new[] { "comLib.xjs:12" }, rx.Select(r => $"{r.FileName}:{r.LineNumber}"));
                 Assert.StartsWith("✅ 검색 완료: 총 1건", Ui.Find<Label>(uc, "lblStatus").Text);
+
+                using (var mb = Ui.AnswerMessageBoxes(DialogResult.OK))
+                {
+                    Assert.Empty(Search(uc, "gfn_(alert", defOnly: false, regex: true));
+                    Assert.StartsWith("검색 중 오류가 발생했습니다.", mb.Texts.Single());
+                }
+                Assert.Equal("검색 중단됨", Ui.Find<Label>(uc, "lblStatus").Text);
             }
         }
 
