@@ -409,7 +409,7 @@ public class UcSqlViewer : UserControl
         RebuildGridFromMemory(null, EventArgs.Empty);
     }
 
-    private void btnRefreshUsers_Click(object sender, EventArgs e) => RefreshUserFolderList(loadRecentTail: true);
+    private void btnRefreshUsers_Click(object sender, EventArgs e) => RefreshUserFolderList(loadRecentTail: false);
 
     private void lblLogPathInfo_DoubleClick(object sender, EventArgs e)
     {

@@ -306,6 +306,14 @@ namespace JeusManager.Tests
                 Assert.True(Ui.WaitFor(() => QueryIds(uc).Length == 3));
                 Assert.Equal("getDept", QueryIds(uc)[0]);
 
+                // A rescan of the user folders lists no record twice, and new lines still arrive.
+                Ui.Find<Button>(uc, "btnRefreshUsers").PerformClick();
+                Ui.Pump(700);
+                Assert.Equal(3, QueryIds(uc).Length);
+                File.AppendAllText(log, Line(104, "user01", Query("getWard", "B", "SELECT W.Y FROM WARD W")));
+                Assert.True(Ui.WaitFor(() => QueryIds(uc).Length == 4));
+                Assert.Equal("getWard", QueryIds(uc)[0]);
+
                 Select(uc, "getPatient");
                 Assert.EndsWith("WHERE t.PT_ID = 'P001' AND t.NOTE = 'O''K';", Copy(uc, "btnCopyBoundSql"));
                 string raw = Copy(uc, "btnCopyBottomView");
