@@ -138,19 +138,23 @@ namespace JeusManager.Tests
         }
 
         [Fact]
-        public void ASecondBuildBacksUpTheOldJar_AndJavaRollbackBringsItBack()
+        public void ASecondBuildBacksUpTheOldJar_DropsADeletedSourcesClass_AndJavaRollbackBringsItBack()
         {
+            Write("aorder", "src/java/demo/order/OldHelper.java", "package demo.order;\nclass OldHelper { }\n");
             var uc = Open(out Form form);
             try
             {
                 StartBuild(uc);
                 Assert.True(WaitBuilt(uc));
                 byte[] first = File.ReadAllBytes(Jar("aorder"));
+                Assert.True(Holds(first, "demo/order/OldHelper.class", Encoding.ASCII));
 
+                File.Delete(Path.Combine(Components, "demo", "aorder", "src", "java", "demo", "order", "OldHelper.java"));
                 Write("aorder", "src/java/demo/order/OrderService.java", OrderSource.Replace("}\n}", "}\n    public Money twice(Money a) { return a.plus(a); }\n}"));
                 StartBuild(uc);
                 Assert.True(WaitBuilt(uc));
                 Assert.NotEqual(first, File.ReadAllBytes(Jar("aorder")));
+                Assert.False(Holds(File.ReadAllBytes(Jar("aorder")), "OldHelper.class", Encoding.ASCII));
                 // The backup lies below WORK_DIR\.backup, in a "_JAVA" session.
                 Assert.Contains(Directory.GetFiles(Path.Combine(root, "jeus", "bin", ".backup"), "demo_aorder.jar", SearchOption.AllDirectories), p => p.Contains("_JAVA"));
 
