@@ -1,5 +1,6 @@
 // Stand-in for Microsoft.Web.WebView2.WinForms.WebView2: a plain control, not a browser. It holds
-// the page's one text (see CoreWebView2) and draws it in monospace so a person sees what the editor holds.
+// the page's one text (see CoreWebView2) and draws it in monospace so a person sees what the editor holds;
+// while it holds none, it draws the address it was navigated to.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -66,7 +67,7 @@ namespace Microsoft.Web.WebView2.WinForms
         protected override void OnPaint(PaintEventArgs e)
         {
             e.Graphics.Clear(BackColor);
-            string text = CoreWebView2?.Text ?? _source?.ToString() ?? "";
+            string text = string.IsNullOrEmpty(CoreWebView2?.Text) ? _source?.ToString() ?? "" : CoreWebView2!.Text;
             TextRenderer.DrawText(e.Graphics, text, Font, Rectangle.Inflate(ClientRectangle, -4, -2), ForeColor, TextFormatFlags.NoPrefix | TextFormatFlags.TextBoxControl);
         }
 
