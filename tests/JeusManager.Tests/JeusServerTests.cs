@@ -67,6 +67,7 @@ namespace JeusManager.Tests
         private void ShowTracer() => Ui.Find<TabControl>(_uc, "tabLogs").SelectedTab = Ui.Find<TabPage>(_uc, "tpTracer");
         private string Badge => Ui.Find<Label>(_uc, "lblStatusBadge").Text;
         private void Click(string button) { UseUiContext(); Ui.Find<Button>(_uc, button).PerformClick(); }
+        private int MonitoredPid => (int)typeof(UcJeusManager).GetField("_jeusJavaPid", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(_uc)!;
         private int JavaPid() => int.Parse(File.ReadAllText(Path.Combine(Root, "logs", "jeus.pid")).Trim());
         private static bool Alive(int pid) { try { return !File.ReadAllText($"/proc/{pid}/stat").Contains(") Z"); } catch { return false; } }
 
@@ -131,8 +132,7 @@ namespace JeusManager.Tests
         {
             StartServer();
             int java = JavaPid();
-            var pidField = typeof(UcJeusManager).GetField("_jeusJavaPid", BindingFlags.NonPublic | BindingFlags.Instance)!;
-            Assert.True(Ui.WaitFor(() => (int)pidField.GetValue(_uc)! == java, 8000));
+            Assert.True(Ui.WaitFor(() => MonitoredPid == java, 8000));
             var mem = Ui.Find<Label>(_uc, "lblMemValue");
             Assert.True(Ui.WaitFor(() => Regex.IsMatch(mem.Text, @"^[1-9]\d* MB$"), 6000), mem.Text);
             Assert.Matches(@"^\d+\.\d%$", Ui.Find<Label>(_uc, "lblCpuValue").Text);
@@ -159,10 +159,9 @@ namespace JeusManager.Tests
             Label cpu = Ui.Find<Label>(_uc, "lblCpuValue"), mem = Ui.Find<Label>(_uc, "lblMemValue");
             var cpuReadings = new List<string>();
             cpu.TextChanged += (s, e) => cpuReadings.Add(cpu.Text);
-            var pidField = typeof(UcJeusManager).GetField("_jeusJavaPid", BindingFlags.NonPublic | BindingFlags.Instance)!;
             StartServer();
             int first = JavaPid();
-            Assert.True(Ui.WaitFor(() => (int)pidField.GetValue(_uc)! == first && mem.Text != "0 MB", 8000));
+            Assert.True(Ui.WaitFor(() => MonitoredPid == first && mem.Text != "0 MB", 8000));
 
             Click("btnRestart");
             string pidFile = Path.Combine(Root, "logs", "jeus.pid");
@@ -172,7 +171,7 @@ namespace JeusManager.Tests
             Ui.Pump(3500);   // the stop's 3 s grace ends and must leave the new server alone
             Assert.True(Alive(JavaPid()));
             Assert.Equal("🟢 Running", Badge);
-            Assert.True(Ui.WaitFor(() => (int)pidField.GetValue(_uc)! == JavaPid() && mem.Text != "0 MB", 8000));
+            Assert.True(Ui.WaitFor(() => MonitoredPid == JavaPid() && mem.Text != "0 MB", 8000));
             Assert.DoesNotContain(cpuReadings, r => r.StartsWith("-"));
         }
 
