@@ -274,12 +274,11 @@ namespace JeusManager
             else if (RxAttrToken.IsMatch(selector) && state == "normal")
             {
                 string attrContent = RxAttrToken.Match(selector).Groups["attr"].Value;
-                // Orientation attributes do not create a state, so they fall back to "normal".
-                if (!attrContent.Contains("vertical", StringComparison.OrdinalIgnoreCase) && 
-                    !attrContent.Contains("horizontal", StringComparison.OrdinalIgnoreCase))
-                {
-                    state = "attr:" + attrContent;
-                }
+                // Orientation attributes get their own state, "attr:vertical" or "attr:horizontal",
+                // so neither overwrites the other or the normal style.
+                if (attrContent.Contains("vertical", StringComparison.OrdinalIgnoreCase)) state = "attr:vertical";
+                else if (attrContent.Contains("horizontal", StringComparison.OrdinalIgnoreCase)) state = "attr:horizontal";
+                else state = "attr:" + attrContent;
             }
 
             // 자식 선택자 처리: "ListBox.ETC > Left" 등을 하위 제어로 매핑

@@ -192,7 +192,7 @@ namespace JeusManager
         /// </summary>
         private void UpdateMinimapOptions()
         {
-            string minimapConfig = $"{{ enabled: {_minimapEnabled.ToString().ToLower()}, maxColumn: {_minimapMaxColumn}, scale: {_minimapScale}, showSlider: '{_minimapShowSlider.ToString()}' }}";
+            string minimapConfig = $"{{ enabled: {_minimapEnabled.ToString().ToLower()}, maxColumn: {_minimapMaxColumn}, scale: {_minimapScale.ToString(System.Globalization.CultureInfo.InvariantCulture)}, showSlider: '{_minimapShowSlider.ToString()}' }}";
             UpdateOption("minimap", minimapConfig);
         }
         #endregion
@@ -426,6 +426,8 @@ namespace JeusManager
             }
             catch (Exception)
             {
+                // A failed start leaves the editor blank and not initialized, so a later call can try again.
+                _isInitialized = false;
             }
         }
 
@@ -434,7 +436,7 @@ namespace JeusManager
             string themeName = _theme.ToString().Replace("_", "-");
             string monacoLang = GetMonacoLanguageCode(_language);
             string wordWrapOption = _wordWrap ? "on" : "off";
-            string minimapConfig = $"{{ enabled: {_minimapEnabled.ToString().ToLower()}, maxColumn: {_minimapMaxColumn}, scale: {_minimapScale}, showSlider: '{_minimapShowSlider.ToString()}' }}";
+            string minimapConfig = $"{{ enabled: {_minimapEnabled.ToString().ToLower()}, maxColumn: {_minimapMaxColumn}, scale: {_minimapScale.ToString(System.Globalization.CultureInfo.InvariantCulture)}, showSlider: '{_minimapShowSlider.ToString()}' }}";
 
             return $@"
             <!DOCTYPE html>

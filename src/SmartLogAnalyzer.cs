@@ -6,6 +6,10 @@ namespace JeusManager
 {
     public static class SmartLogAnalyzer
     {
+        // The bold and regular fonts are made once per base font and shared by every line. The
+        // appended text goes on using them, so they are not disposed.
+        private static Font? _baseFont, _boldFont, _regularFont;
+
         public static void AppendSmartLog(this RichTextBox rtb, string text)
         {
             if (string.IsNullOrEmpty(text)) return;
@@ -27,6 +31,12 @@ namespace JeusManager
             Color referenceBg = isDarkTheme ? Color.FromArgb(40, 50, 70) : Color.LightYellow;
 
             rtb.SuspendLayout();
+            if (!ReferenceEquals(_baseFont, rtb.Font))
+            {
+                _baseFont = rtb.Font;
+                _boldFont = new Font(rtb.Font, FontStyle.Bold);
+                _regularFont = new Font(rtb.Font, FontStyle.Regular);
+            }
 
             string[] lines = text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
             foreach (string rawLine in lines)
@@ -42,23 +52,23 @@ namespace JeusManager
                 if (line.Contains("Exception") || line.Contains("Error"))
                 {
                     rtb.SelectionColor = errorColor;
-                    rtb.SelectionFont = new Font(rtb.Font, FontStyle.Bold);
+                    rtb.SelectionFont = _boldFont;
                 }
                 else if (line.StartsWith("at ") && line.Contains("calvomex.nu.his"))
                 {
                     rtb.SelectionColor = classColor;
                     rtb.SelectionBackColor = referenceBg;
-                    rtb.SelectionFont = new Font(rtb.Font, FontStyle.Bold);
+                    rtb.SelectionFont = _boldFont;
                 }
                 else if (line.StartsWith("at java.") || line.StartsWith("at javax.") || line.StartsWith("at org.") || line.StartsWith("at sun.") || line.StartsWith("at jeus."))
                 {
                     rtb.SelectionColor = grayColor;
-                    rtb.SelectionFont = new Font(rtb.Font, FontStyle.Regular);
+                    rtb.SelectionFont = _regularFont;
                 }
                 else
                 {
                     rtb.SelectionColor = softColor;
-                    rtb.SelectionFont = new Font(rtb.Font, FontStyle.Regular);
+                    rtb.SelectionFont = _regularFont;
                 }
 
                 rtb.AppendText(rawLine + Environment.NewLine);

@@ -57,8 +57,8 @@ namespace JeusManager
             var priorSmoothing = g.SmoothingMode;
             var priorInterp = g.InterpolationMode;
             // g.Clip returns a copy of the current region, so restoring it in the finally block
-            // undoes SetClip even when a renderer throws.
-            var priorClip = g.Clip;
+            // undoes SetClip even when a renderer throws. The copy is disposed on return.
+            using var priorClip = g.Clip;
 
             g.SmoothingMode = SmoothingMode.AntiAlias;
             g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -647,7 +647,7 @@ namespace JeusManager
         {
             if (rect.Width <= 0 || rect.Height <= 0) return;
 
-            var priorClip = g.Clip;
+            using var priorClip = g.Clip;
             g.SetClip(clipPath, CombineMode.Replace);
 
             try
@@ -759,8 +759,8 @@ namespace JeusManager
                 // The offscreen bitmap is capped at 800×400 so extreme ratios cannot allocate huge
                 // bitmaps. For example, with sx=10 and a 20px-wide destination, minW=44, the scale
                 // is 2.2 and the bitmap is 44px wide.
-                int bmpW = Math.Clamp((int)Math.Ceiling(dest.Width * scale), minW, 800);
-                int bmpH = Math.Clamp((int)Math.Ceiling(dest.Height * scale), minH, 400);
+                int bmpW = Math.Clamp((int)Math.Ceiling(dest.Width * scale), Math.Min(minW, 800), 800);
+                int bmpH = Math.Clamp((int)Math.Ceiling(dest.Height * scale), Math.Min(minH, 400), 400);
 
                 using var pattern = new Bitmap(bmpW, bmpH);
                 using (var pg = Graphics.FromImage(pattern))

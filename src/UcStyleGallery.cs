@@ -18,6 +18,9 @@ public partial class UcStyleGallery : UserControl
     private bool _hasLoadedOnce;
     private bool _isLoading;
     private bool _isDarkMode;
+    // The state buttons share these two fonts, so a switch creates none.
+    private readonly Font _stateFontActive = new Font("맑은 고딕", 8.5f, FontStyle.Bold);
+    private readonly Font _stateFontNormal = new Font("맑은 고딕", 8.5f, FontStyle.Regular);
     private XStyleItem? _currentDetailItem;
 
     public UcStyleGallery()
@@ -306,13 +309,13 @@ public partial class UcStyleGallery : UserControl
         {
             rb.BackColor = activeColor;
             rb.ForeColor = Color.White;
-            rb.Font = new Font("맑은 고딕", 8.5f, FontStyle.Bold);
+            rb.Font = _stateFontActive;
         }
         else
         {
             rb.BackColor = _isDarkMode ? Color.FromArgb(45, 48, 56) : Color.FromArgb(226, 232, 240);
             rb.ForeColor = _isDarkMode ? Color.FromArgb(210, 215, 225) : Color.FromArgb(64, 64, 64);
-            rb.Font = new Font("맑은 고딕", 8.5f, FontStyle.Regular);
+            rb.Font = _stateFontNormal;
         }
     }
 
@@ -348,6 +351,7 @@ public partial class UcStyleGallery : UserControl
         if (chkFavOnly.Checked)
         {
             ApplyFilterAndBind(); // 즐겨찾기 필터 시 리스트 실시간 리프레시
+            UpdateDetailInspector();
         }
         else
         {

@@ -75,5 +75,19 @@ namespace JeusManager.Tests
             editor.Clear();
             Assert.Equal("", editor.EditorText);
         }
+
+        [Fact]
+        public void TheEditorPageWritesTheMinimapScaleWithADecimalPoint_UnderACommaCulture()
+        {
+            var prior = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var editor = new MonacoEditorView { MinimapScale = 0.5 };
+                string page = (string)typeof(MonacoEditorView).GetMethod("BuildHtmlTemplate", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(editor, null)!;
+                Assert.Contains("scale: 0.5,", page);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = prior; }
+        }
     }
 }

@@ -94,6 +94,13 @@ Static.sta_d { color: #333333; }");
             Assert.Null(repo.ResolveImage("NOPE::b.png"));               // a prefix no Service declares
             Assert.Null(repo.ResolveImage(null));
 
+            // A stretch inset wider than the offscreen bitmap allows still draws on a small stage.
+            var stretched = new Dictionary<string, XStyleItem>();
+            CssStyleParser.ParseInto("Button.btn_s { background: url('theme://images/a.png') stretch 4,200; }", "default.css", stretched);
+            using (var bmp = new Bitmap(160, 60))
+            using (var g = Graphics.FromImage(bmp))
+                StylePreviewRenderer.DrawPreview(g, new Rectangle(0, 0, 160, 60), stretched["Button.btn_s"], repo, "normal");
+
             // A webapps folder that is not there gives an empty list.
             GlobalConfig.SetIniValue("WEBAPPS_PATH", Path.Combine(_webapps, "missing"));
             repo.Reload();
