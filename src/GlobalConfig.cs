@@ -157,7 +157,9 @@ namespace JeusManager
                 if (!exists) lines.Add(key + "=" + value);
                 File.WriteAllLines(INI_FILE_NAME, lines, Encoding.UTF8);
                 // The cache is updated only after the write succeeds, so a failed write leaves
-                // memory and disk consistent.
+                // memory and disk consistent. An empty cache is loaded first, so it does not end
+                // up holding this one key and hide the file's other settings.
+                if (cachedSettings.Count == 0) LoadIni();
                 cachedSettings[key] = value;
             }
             catch { }
@@ -166,9 +168,9 @@ namespace JeusManager
         /// <summary>
         /// Rewrites the whole file in a fixed layout, so keys not listed here and any comments are
         /// lost. Each value comes from the given dictionary first, then the current file, then the
-        /// default.
+        /// default. Returns false when the file could not be written.
         /// </summary>
-        public static void SaveAllIniSettings(Dictionary<string, string> settings)
+        public static bool SaveAllIniSettings(Dictionary<string, string> settings)
         {
             try
             {
@@ -206,8 +208,9 @@ namespace JeusManager
                 File.WriteAllText(INI_FILE_NAME, sb.ToString(), Encoding.UTF8);
                 // Reloads so the cache matches the file just written.
                 LoadIni();
+                return true;
             }
-            catch { }
+            catch { return false; }
         }
 
         /// <summary>

@@ -293,7 +293,7 @@ namespace JeusManager
             foreach (Control c in parent.Controls)
             {
                 // 사이드바 영역은 테마 변경에서 제외하여 항상 어둡게 유지합니다.
-                if (c == pnlSidebar) continue;
+                if (c == pnlSidebar || c == pnlSidebarWrapper) continue;
 
                 // 탭 컨테이너는 자체 색상을 유지하고 하위 컨트롤만 재귀 처리합니다.
                 if (c is ModernTabControl)
@@ -595,9 +595,9 @@ namespace JeusManager
         {
             item.Text = isRunning ? runText : stopText;
             item.ForeColor = isRunning ? runTextColor : Color.DimGray;
-            // A new Font is created on every menu open, built from the current font with only the
-            // style changed.
-            item.Font = new Font(item.Font, isRunning ? FontStyle.Bold : FontStyle.Regular);
+            // A new Font, built from the current font with only the style changed, is created only
+            // when the state changed since the last menu open.
+            if (item.Font.Bold != isRunning) item.Font = new Font(item.Font, isRunning ? FontStyle.Bold : FontStyle.Regular);
 
             // 원형 LED 도트 아이콘 교체 및 이전 이미지 리소스 해제
             var oldImage = item.Image;

@@ -51,6 +51,10 @@ namespace JeusManager
         // 타이머 및 상태 플래그
         private System.Threading.Timer? _searchDebounceTimer;
         private bool _isUpdatingTree = false;
+        // Each tree rebuild and each commentary write takes the next number; an older one that
+        // resumes after a newer one started leaves the screen to the newer.
+        private int _treeRefreshVersion = 0;
+        private int _editorTextVersion = 0;
         private bool _isAuthorMode = false;
         private bool _isInitialLoaded = false;
         private System.ComponentModel.IContainer? components = null;
@@ -159,7 +163,7 @@ namespace JeusManager
 
         public void ReloadTheme(bool isDark)
         {
-            MonacoTheme theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs_dark;
+            MonacoTheme theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs;
             monacoRealFile.Theme = theme;
             monacoCommentary.Theme = theme;
         }
@@ -183,7 +187,7 @@ namespace JeusManager
                     var tempDict = JsonSerializer.Deserialize<Dictionary<string, JeusConfigMeta>>(jsonContent);
                     if (tempDict != null)
                     {
-                        _knowledgeDictionary = tempDict;
+                        _knowledgeDictionary = new Dictionary<string, JeusConfigMeta>(tempDict, StringComparer.OrdinalIgnoreCase);
                         return;
                     }
                 }
@@ -205,7 +209,7 @@ namespace JeusManager
                             var resDict = JsonSerializer.Deserialize<Dictionary<string, JeusConfigMeta>>(jsonContent);
                             if (resDict != null)
                             {
-                                _knowledgeDictionary = resDict;
+                                _knowledgeDictionary = new Dictionary<string, JeusConfigMeta>(resDict, StringComparer.OrdinalIgnoreCase);
                             }
                         }
                     }
@@ -214,7 +218,7 @@ namespace JeusManager
             catch (Exception) { /* 둘 다 실패 시 빈 사전 유지 */ }
         }
 
-        private void SaveDictionaryToJson()
+        private bool SaveDictionaryToJson()
         {
             try
             {
@@ -226,10 +230,12 @@ namespace JeusManager
                 string jsonStr = JsonSerializer.Serialize(_knowledgeDictionary, options);
                 // The whole dictionary is rewritten on every save or delete.
                 File.WriteAllText(DICTIONARY_FILE_PATH, jsonStr, Encoding.UTF8);
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show("지식 사전(JSON) 저장 중 오류가 발생했습니다.\n" + ex.Message, "오류", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 
@@ -273,6 +279,7 @@ namespace JeusManager
             // While this flag is set, the expand, collapse and select handlers ignore events.
             // Every exit path must clear it, or the tree stops reacting to the user.
             _isUpdatingTree = true;
+            int refreshVersion = ++_treeRefreshVersion;
             // The selection is read before the nodes are cleared, because clearing drops
             // SelectedNode. It is restored by full path once the new tree exists.
             string lastSelectedPath = tvConfig.SelectedNode?.Tag?.ToString() ?? "";
@@ -305,6 +312,8 @@ namespace JeusManager
                 LoadConfigDirectoryNodes(jeusHome, jeusHome, localRoot, filter, isLazyLoad: !isSearchMode);
                 return localRoot;
             });
+            // A rebuild started during the scan owns the tree and the busy flag now.
+            if (refreshVersion != _treeRefreshVersion) return;
 
             tvConfig.BeginUpdate();
             tvConfig.Nodes.Clear();
@@ -706,7 +715,7 @@ namespace JeusManager
                 Encoding targetEncoding = GlobalConfig.GetStandardEncoding(targetPath);
                 File.WriteAllText(targetPath, monacoRealFile.EditorText, targetEncoding);
 
-                await ShowSaveSuccessIndicatorAsync(btnSaveRealFile, "💾 파일 저장");
+                await ShowSaveSuccessIndicatorAsync(btnSaveRealFile, "💾 파일 저장(&S)");
             }
             catch (Exception ex)
             {
@@ -739,7 +748,7 @@ namespace JeusManager
                                                 .Where(t => !string.IsNullOrEmpty(t))
                                                 .ToList();
 
-            SaveDictionaryToJson();
+            if (!SaveDictionaryToJson()) return;
 
             if (tvConfig.SelectedNode != null)
             {
@@ -750,7 +759,7 @@ namespace JeusManager
                 selected.ForeColor = Directory.Exists(targetPath) ? Color.FromArgb(0, 128, 80) : Color.FromArgb(0, 102, 204);
             }
 
-            await ShowSaveSuccessIndicatorAsync(btnSaveCommentary, "📝 해설 저장");
+            await ShowSaveSuccessIndicatorAsync(btnSaveCommentary, "📝 해설 저장(&A)");
         }
 
         private async void btnDeleteCommentary_Click(object? sender, EventArgs e)
@@ -774,7 +783,7 @@ namespace JeusManager
             if (result == DialogResult.Yes)
             {
                 _knowledgeDictionary.Remove(relPath);
-                SaveDictionaryToJson();
+                if (!SaveDictionaryToJson()) return;
 
                 if (tvConfig.SelectedNode != null)
                 {
@@ -877,11 +886,13 @@ namespace JeusManager
 
         /// <summary>
         /// async void: callers return before the text is set. The read-only flag is lifted for the
-        /// write and put back afterwards. Two quick calls can interleave their steps.
+        /// write and put back afterwards. When two quick calls interleave, only the later one
+        /// writes its text.
         /// </summary>
         private async void SafeSetEditorText(MonacoEditorView? editor, string text)
         {
             if (editor == null || editor.IsDisposed) return;
+            int version = ++_editorTextVersion;
             bool originalReadOnly = editor.IsReadOnly;
             if (originalReadOnly)
             {
@@ -890,9 +901,9 @@ namespace JeusManager
             }
 
             // The editor is emptied first and given a short pause before the new text is set.
-            editor.EditorText = "";
+            if (version == _editorTextVersion) editor.EditorText = "";
             await Task.Delay(50);
-            editor.EditorText = text;
+            if (version == _editorTextVersion) editor.EditorText = text;
 
             if (originalReadOnly)
             {
@@ -909,6 +920,7 @@ namespace JeusManager
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null)) components.Dispose();
+            if (disposing) _searchDebounceTimer?.Dispose();
             base.Dispose(disposing);
         }
 

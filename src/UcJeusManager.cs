@@ -256,9 +256,11 @@ namespace JeusManager
             serverProcess.Exited += (s, ev) =>
             {
                 // The Exited handler is the only place that nulls serverProcess on a normal exit.
-                // Every "is it running" check in this class relies on that.
+                // Every "is it running" check in this class relies on that. A shell that exits
+                // after a restart already started the next one leaves the new server tracked.
                 this.BeginInvoke(new Action(() =>
                 {
+                    if (s != serverProcess) { (s as Process)?.Dispose(); return; }
                     monacoStart.AppendText("\n=== jeus.cmd 프로세스가 종료되었습니다 ===", chkScrollStart.Checked);
                     AppendTracerLog($"\n=== 스마트 트레이서 모니터링 종료 ({DateTime.Now:HH:mm:ss}) ===");
                     serverProcess?.Dispose();
@@ -280,6 +282,9 @@ namespace JeusManager
             catch (Exception ex)
             {
                 monacoStart.AppendText($"[실행 실패]: {ex.Message}", chkScrollStart.Checked);
+                // A process that never started is not tracked, so no later check asks it HasExited.
+                serverProcess.Dispose();
+                serverProcess = null;
                 UpdateServerUIState(false);
             }
         }
@@ -321,8 +326,8 @@ namespace JeusManager
                         RedirectStandardOutput = true,
                         RedirectStandardError = true,
                         CreateNoWindow = true,
-                        StandardOutputEncoding = Encoding.UTF8,
-                        StandardErrorEncoding = Encoding.UTF8
+                        StandardOutputEncoding = Encoding.GetEncoding(949),
+                        StandardErrorEncoding = Encoding.GetEncoding(949)
                     }
                 };
 
@@ -700,7 +705,7 @@ namespace JeusManager
 
                     if (_jeusJavaPid > 0)
                     {
-                        Process javaProc = Process.GetProcessById(_jeusJavaPid);
+                        using Process javaProc = Process.GetProcessById(_jeusJavaPid);
                         javaProc.Refresh();
 
                         // WorkingSet64 is in bytes. Dividing by 1024 × 1024 gives whole MB, so
@@ -750,7 +755,9 @@ namespace JeusManager
                 }
                 catch
                 {
+                    // The JVM found next gets a fresh CPU baseline.
                     _jeusJavaPid = -1;
+                    _lastMonitorTime = DateTime.MinValue;
                 }
             });
         }

@@ -64,6 +64,8 @@ public class UcSqlViewer : UserControl
         RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
     private bool _isWebViewReady = false;
+    // One bold font serves every slow-query row.
+    private Font? _slowRowFont;
 
     private IContainer? components;
     private Panel pnlTopBar;
@@ -297,7 +299,7 @@ public class UcSqlViewer : UserControl
     public void ReloadTheme(bool isDark)
     {
         if (!_isWebViewReady) return;
-        string theme = isDark ? "vs-dark" : "vs-dark";
+        string theme = isDark ? "vs-dark" : "vs";
         wvBoundSql.CoreWebView2.ExecuteScriptAsync($"if(window.monaco) monaco.editor.setTheme('{theme}');");
         wvRawAndDataset.CoreWebView2.ExecuteScriptAsync($"if(window.monaco) monaco.editor.setTheme('{theme}');");
     }
@@ -1183,7 +1185,7 @@ public class UcSqlViewer : UserControl
         if (entry.ElapsedMs >= 300)
         {
             row.DefaultCellStyle.ForeColor = Color.Crimson;
-            row.DefaultCellStyle.Font = new Font(dgvSqlHistory.Font, FontStyle.Bold);
+            row.DefaultCellStyle.Font = _slowRowFont ??= new Font(dgvSqlHistory.Font, FontStyle.Bold);
         }
         else if (entry.ElapsedMs >= 100) row.DefaultCellStyle.ForeColor = Color.DarkOrange;
         else if (entry.SqlType != "SELECT") row.DefaultCellStyle.ForeColor = Color.FromArgb(0, 102, 204);

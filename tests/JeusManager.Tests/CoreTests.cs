@@ -24,6 +24,14 @@ namespace JeusManager.Tests
             // A key not passed keeps what the file had.
             Assert.Equal("false", GlobalConfig.GetIniValue("TELEMETRY_CONSENT", "missing"));
             Assert.Equal("fallback", GlobalConfig.GetIniValue("NO_SUCH_KEY", "fallback"));
+
+            // A value set while nothing is cached yet leaves the file's other settings readable.
+            File.Delete(GlobalConfig.INI_FILE_NAME);
+            GlobalConfig.LoadIni();
+            GlobalConfig.EnsureDefaultIni();
+            GlobalConfig.SetIniValue("XPLATFORM_ARGS", "-K KEY2");
+            Assert.Equal(GlobalConfig.DEF_JEUS_WORK_DIR, GlobalConfig.GetIniValue("WORK_DIR", ""));
+            Assert.Equal("-K KEY2", GlobalConfig.GetIniValue("XPLATFORM_ARGS", ""));
         }
     }
 
@@ -66,6 +74,8 @@ namespace JeusManager.Tests
             string css = @"/* shared */
 Button.btn_main { color: #112233; background: url('theme://images/btn.png'); }
 Button.btn_main:mouseover { color: red; }
+Button.btn_main[orientation=""vertical""] { color: green; }
+Button.btn_main[orientation=""horizontal""] { color: navy; }
 Combo.cmb_a > Dropbutton { border: 1px solid black; }
 Button { color: blue; }";
             var map = new Dictionary<string, XStyleItem>();
@@ -76,6 +86,9 @@ Button { color: blue; }";
             var btn = map["Button.btn_main"];
             Assert.Equal("#112233", btn.States["normal"].Get("color"));
             Assert.Equal("red", btn.States["mouseover"].Get("color"));
+            // Each orientation keeps its own style beside the normal one.
+            Assert.Equal("green", btn.States["attr:vertical"].Get("color"));
+            Assert.Equal("navy", btn.States["attr:horizontal"].Get("color"));
             Assert.Equal("theme://images/btn.png", btn.GetPrimaryImageRef());
             Assert.True(map["Combo.cmb_a"].SubControls.ContainsKey("Dropbutton"));
         }

@@ -68,6 +68,7 @@ namespace JeusManager.Tests
         private string Badge => Ui.Find<Label>(_uc, "lblStatusBadge").Text;
         private void Click(string button) { UseUiContext(); Ui.Find<Button>(_uc, button).PerformClick(); }
         private int MonitoredPid => (int)typeof(UcJeusManager).GetField("_jeusJavaPid", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(_uc)!;
+        private Process? Tracked => (Process?)typeof(UcJeusManager).GetField("serverProcess", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(_uc);
         private int JavaPid() => int.Parse(File.ReadAllText(Path.Combine(Root, "logs", "jeus.pid")).Trim());
         private static bool Alive(int pid) { try { return !File.ReadAllText($"/proc/{pid}/stat").Contains(") Z"); } catch { return false; } }
 
@@ -173,6 +174,27 @@ namespace JeusManager.Tests
             Assert.Equal("🟢 Running", Badge);
             Assert.True(Ui.WaitFor(() => MonitoredPid == JavaPid() && mem.Text != "0 MB", 8000));
             Assert.DoesNotContain(cpuReadings, r => r.StartsWith("-"));
+        }
+
+        [Fact]
+        public void ARestartWhoseStopIsRefused_StartsANewServer_ThatStaysTrackedWhenTheOldShellEnds()
+        {
+            StartServer();
+            Process old = Tracked!;
+            int oldShell = old.Id;
+            File.Move(Path.Combine(Bin, "jdown.cmd"), Path.Combine(Bin, "jdown.cmd.off"));
+            using (var mb = Ui.AnswerMessageBoxes(DialogResult.OK))
+            {
+                Click("btnRestart");
+                Assert.True(Ui.WaitFor(() => Tracked != null && Tracked != old && Console.Contains("JEUS server started"), 25000), Console);
+                Assert.Contains("jdown.cmd 파일을 찾을 수 없습니다", mb.Texts.Single());
+            }
+            Process next = Tracked!;
+
+            GlobalConfig.KillProcessTree(oldShell);
+            Ui.Pump(1500);
+            Assert.Same(next, Tracked);
+            Assert.Equal("🟢 Running", Badge);
         }
 
         [Fact]
@@ -337,7 +359,7 @@ namespace JeusManager.Tests
             Ui.Find<MonacoEditorView>(_uc, "monacoRealFile").EditorText = "<jeus-system><node>n2</node></jeus-system>";
             var save = Ui.Find<Button>(_uc, "btnSaveRealFile");
             save.PerformClick();
-            Assert.True(Ui.WaitFor(() => save.Text == "💾 파일 저장"));
+            Assert.True(Ui.WaitFor(() => save.Text == "💾 파일 저장(&S)"));
 
             Assert.Equal("<jeus-system><node>n2</node></jeus-system>", File.ReadAllText(_config));
             string backup = Directory.GetFiles(Path.Combine(Bin, ".backup"), "JEUSMain.xml", SearchOption.AllDirectories).Single();
@@ -356,6 +378,14 @@ namespace JeusManager.Tests
             _tree.SelectedNode = bin;
             var commentary = Ui.Find<MonacoEditorView>(_uc, "monacoCommentary");
             Assert.True(Ui.WaitFor(() => commentary.EditorText.StartsWith("### 📁 bin\n\n> **[역할]** JEUS를 기동")), commentary.EditorText);
+
+            // Moving on at once from one item to the next leaves the last one's commentary shown.
+            Ui.Pump(400);
+            SelectConfigFile();
+            _tree.SelectedNode = bin;
+            Ui.Pump(600);
+            Assert.StartsWith("### 📁 bin\n\n> **[역할]** JEUS를 기동", commentary.EditorText);
+            Assert.True(commentary.IsReadOnly);
         }
 
         [Fact]
@@ -372,7 +402,7 @@ namespace JeusManager.Tests
             Ui.Find<TextBox>(_uc, "txtSearchTags").Text = " cluster, ,node-name ";
             var save = Ui.Find<Button>(_uc, "btnSaveCommentary");
             save.PerformClick();
-            Assert.True(Ui.WaitFor(() => save.Text == "📝 해설 저장"));
+            Assert.True(Ui.WaitFor(() => save.Text == "📝 해설 저장(&A)"));
 
             string json = File.ReadAllText(DictionaryFile);
             Assert.Contains("\"config\\\\JEUSMain.xml\"", json);
