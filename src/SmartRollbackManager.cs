@@ -22,7 +22,8 @@ namespace JeusManager
             {
                 string rootDir = GetBackupRootPath();
                 // Timestamps have minute resolution, so backups of the same module within one
-                // minute share a folder and later copies overwrite earlier ones.
+                // minute share a folder; the first copy of a file is kept, so a rollback returns it
+                // to its state before that minute's first deploy.
                 string timeStamp = DateTime.Now.ToString("yyyyMMdd_HHmm");
                 string uniqueBackupFolder = Path.Combine(rootDir, timeStamp + "_" + moduleName.ToUpper());
                 // The drive colon is encoded as "_DRIVE" so the full absolute path can sit under
@@ -32,9 +33,10 @@ namespace JeusManager
                 string backupFilePath = Path.Combine(uniqueBackupFolder, structureKeepPath);
 
                 Directory.CreateDirectory(Path.GetDirectoryName(backupFilePath));
-                File.Copy(targetServerFilePath, backupFilePath, true);
+                if (!File.Exists(backupFilePath)) File.Copy(targetServerFilePath, backupFilePath, true);
             }
-            catch { }
+            // A failed backup stops the caller before it overwrites the file.
+            catch (Exception ex) { throw new IOException("백업 실패: " + ex.Message, ex); }
         }
 
         public static string ExecuteRollback(RollbackTarget target)
@@ -61,8 +63,8 @@ namespace JeusManager
                     totalRestored += restored;
                     successfulTargets.Add($"☕ Java ({restored}건)");
                     // The session is deleted after restoring, so repeated rollbacks step back to
-                    // older sessions.
-                    try { javaSession.Delete(true); } catch { }
+                    // older sessions. A file that could not be restored keeps its session.
+                    if (restored == javaSession.GetFiles("*", SearchOption.AllDirectories).Length) try { javaSession.Delete(true); } catch { }
                 }
                 else if (target == RollbackTarget.Java) return "[롤백 실패] 최근 백업된 Java 파일이 없습니다.";
             }
@@ -75,7 +77,7 @@ namespace JeusManager
                     int restored = RestoreDirectory(uiSession.FullName, uiSession.FullName);
                     totalRestored += restored;
                     successfulTargets.Add($"🖥️ UI ({restored}건)");
-                    try { uiSession.Delete(true); } catch { }
+                    if (restored == uiSession.GetFiles("*", SearchOption.AllDirectories).Length) try { uiSession.Delete(true); } catch { }
                 }
                 else if (target == RollbackTarget.UI) return "[롤백 실패] 최근 백업된 UI 파일이 없습니다.";
             }

@@ -1318,8 +1318,9 @@ public class UcCreateJavaProject : UserControl
         string mgrSvcConfigPath = Path.Combine(mgrDir, "src", "conf", "svcdefs", domain + "_" + proj + "mgr_config.xml");
 
         // Step 3 writes into the module folders but only creates them implicitly through file
-        // writes. Missing folders would make the writes fail, so they must exist from step 2.
-        if (!Directory.Exists(appJavaDir) || !Directory.Exists(mgrJavaDir))
+        // writes. Missing folders would make the writes fail, so they must exist from step 2,
+        // down to the DAO's sqls folder.
+        if (!Directory.Exists(appJavaDir) || !Directory.Exists(mgrJavaDir) || !Directory.Exists(mgrSqlsDir))
         {
             MessageBox.Show("대상 비즈니스 모듈 폴더가 존재하지 않습니다. [2. 비즈니스 모듈 추가]를 먼저 수행하세요.", "경로 확인", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
@@ -1362,8 +1363,7 @@ public class UcCreateJavaProject : UserControl
             string appServiceNodeXml = SmartTemplateEngine.GetRenderedText("AppServiceNode.txt", mgrTokens);
             string mgrServiceNodeXml = SmartTemplateEngine.GetRenderedText("MgrServiceNode.txt", mgrTokens);
 
-            // Each call appends another service node. Running step 3 twice for the same prefix
-            // inserts the node twice.
+            // A service already registered by an earlier run for the same prefix is not added again.
             AppendServiceToConfig(appSvcConfigPath, appServiceNodeXml);
             AppendServiceToConfig(mgrSvcConfigPath, mgrServiceNodeXml);
 
@@ -1472,7 +1472,8 @@ public class UcCreateJavaProject : UserControl
         // root element even if "</services>" appears earlier in the text. If no closing tag is
         // found, the file is left untouched.
         int insertPos = xmlContent.LastIndexOf("</services>", StringComparison.OrdinalIgnoreCase);
-        if (insertPos >= 0)
+        // The node's opening tag names the service, so a file that holds it already keeps its one node.
+        if (insertPos >= 0 && !xmlContent.Contains(newServiceXml.Trim().Split('>')[0]))
         {
             xmlContent = xmlContent.Insert(insertPos, newServiceXml + "\n");
             File.WriteAllText(configPath, xmlContent, GlobalConfig.GetStandardEncoding(configPath));
@@ -1588,7 +1589,8 @@ public class UcCreateJavaProject : UserControl
     private ToolTip _uiToolTip;
 
     /// <summary>
-    /// The timer and the tooltip are owned by components and are disposed with it.
+    /// The preview timer and the tooltip are owned by components and are disposed with it; the
+    /// search timer is disposed here.
     /// </summary>
     protected override void Dispose(bool disposing)
     {
@@ -1596,6 +1598,7 @@ public class UcCreateJavaProject : UserControl
         {
             components.Dispose();
         }
+        if (disposing) _searchDebounceTimer?.Dispose();
         base.Dispose(disposing);
     }
 

@@ -21,7 +21,7 @@ namespace JeusManager
         public void ReloadTheme(bool isDark)
         {
             // IDE UC 에 사용된 로그 뷰어 모나코 테마도 일괄로 맞추어 변경해 줍니다.
-            monacoChangeDevLog.Theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs_dark;
+            monacoChangeDevLog.Theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs;
 
             DetectIdeState();
         }
@@ -145,39 +145,44 @@ namespace JeusManager
 
             string maxThreadsStr = GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", GlobalConfig.DEF_MAX_PARALLEL_THREADS);
             // A value that does not parse falls back to 12 threads. A parsed zero or a negative
-            // value other than -1 is passed through unchanged and rejected by ParallelOptions.
+            // value other than -1 is passed through unchanged and rejected by ParallelOptions; like
+            // a folder that cannot be listed, that ends the run with a log line and unlocks the UI.
             int maxThreads = int.TryParse(maxThreadsStr, out int mt) ? mt : 12;
-            ParallelOptions parallelOptions = new() { MaxDegreeOfParallelism = maxThreads };
-
-            // The file list is taken eagerly before any work starts, so files renamed during the
-            // loop cannot be picked up twice.
-            await Parallel.ForEachAsync(Directory.GetFiles(targetDir, ".classpath", SearchOption.AllDirectories), parallelOptions, async (filePath, ct) =>
+            try
             {
-                try
+                ParallelOptions parallelOptions = new() { MaxDegreeOfParallelism = maxThreads };
+
+                // The file list is taken eagerly before any work starts, so files renamed during the
+                // loop cannot be picked up twice.
+                await Parallel.ForEachAsync(Directory.GetFiles(targetDir, ".classpath", SearchOption.AllDirectories), parallelOptions, async (filePath, ct) =>
                 {
-                    // An existing hidden copy is deleted first, so a rerun replaces it with the
-                    // current classpath instead of keeping an older one.
-                    string backupFilePath = Path.Combine(Path.GetDirectoryName(filePath) ?? "", ".classpath_eclipse");
-                    if (File.Exists(backupFilePath)) File.Delete(backupFilePath);
-
-                    // 비동기 방식으로 버퍼링된 스트림 복사
-                    using (FileStream sourceStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, true))
-                    using (FileStream destStream = new(backupFilePath, FileMode.Create, FileAccess.Write, FileShare.None, 4096, true))
+                    try
                     {
-                        // The stream is truncated to zero before the copy, so no bytes from a
-                        // longer earlier file can remain after the copied content.
-                        destStream.SetLength(0);
-                        await sourceStream.CopyToAsync(destStream, ct);
-                    }
-                    // The source is deleted only after both streams are disposed. If the copy
-                    // throws, the original file stays in place and the failure is counted.
-                    File.Delete(filePath);
+                        // An existing hidden copy is deleted first, so a rerun replaces it with the
+                        // current classpath instead of keeping an older one.
+                        string backupFilePath = Path.Combine(Path.GetDirectoryName(filePath) ?? "", ".classpath_eclipse");
+                        if (File.Exists(backupFilePath)) File.Delete(backupFilePath);
 
-                    Interlocked.Increment(ref successCount);
-                    EnqueueLog($"[치환 성공] {filePath} -> .classpath_eclipse");
-                }
-                catch (Exception ex) { Interlocked.Increment(ref failCount); EnqueueLog($"[치환 실패] ({filePath}): {ex.Message}"); }
-            });
+                        // 비동기 방식으로 버퍼링된 스트림 복사
+                        using (FileStream sourceStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, true))
+                        using (FileStream destStream = new(backupFilePath, FileMode.Create, FileAccess.Write, FileShare.None, 4096, true))
+                        {
+                            // The stream is truncated to zero before the copy, so no bytes from a
+                            // longer earlier file can remain after the copied content.
+                            destStream.SetLength(0);
+                            await sourceStream.CopyToAsync(destStream, ct);
+                        }
+                        // The source is deleted only after both streams are disposed. If the copy
+                        // throws, the original file stays in place and the failure is counted.
+                        File.Delete(filePath);
+
+                        Interlocked.Increment(ref successCount);
+                        EnqueueLog($"[치환 성공] {filePath} -> .classpath_eclipse");
+                    }
+                    catch (Exception ex) { Interlocked.Increment(ref failCount); EnqueueLog($"[치환 실패] ({filePath}): {ex.Message}"); }
+                });
+            }
+            catch (Exception ex) { EnqueueLog($"[작업 중단] {ex.Message}"); }
 
             sw.Stop();
             EnqueueLog($"--------------------------------------------------\r\n[완료] 성공: {successCount}개, 실패: {failCount}개 ({sw.Elapsed.TotalSeconds:F2}초)\r\n");
@@ -210,31 +215,35 @@ namespace JeusManager
 
             string maxThreadsStr = GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", GlobalConfig.DEF_MAX_PARALLEL_THREADS);
             int maxThreads = int.TryParse(maxThreadsStr, out int mt) ? mt : 12;
-            ParallelOptions parallelOptions = new() { MaxDegreeOfParallelism = maxThreads };
-
-            await Parallel.ForEachAsync(Directory.GetFiles(targetDir, ".classpath_eclipse", SearchOption.AllDirectories), parallelOptions, async (filePath, ct) =>
+            try
             {
-                try
+                ParallelOptions parallelOptions = new() { MaxDegreeOfParallelism = maxThreads };
+
+                await Parallel.ForEachAsync(Directory.GetFiles(targetDir, ".classpath_eclipse", SearchOption.AllDirectories), parallelOptions, async (filePath, ct) =>
                 {
-                    string originalClasspathPath = Path.Combine(Path.GetDirectoryName(filePath) ?? "", ".classpath");
-                    // Any current classpath is discarded in favour of the hidden copy, so edits
-                    // made to it since the switch are lost on restore.
-                    if (File.Exists(originalClasspathPath)) File.Delete(originalClasspathPath);
-
-                    // 비동기 방식으로 버퍼링된 스트림 복사
-                    using (FileStream sourceStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, true))
-                    using (FileStream destStream = new(originalClasspathPath, FileMode.Create, FileAccess.Write, FileShare.None, 4096, true))
+                    try
                     {
-                        destStream.SetLength(0);
-                        await sourceStream.CopyToAsync(destStream, ct);
-                    }
-                    File.Delete(filePath);
+                        string originalClasspathPath = Path.Combine(Path.GetDirectoryName(filePath) ?? "", ".classpath");
+                        // Any current classpath is discarded in favour of the hidden copy, so edits
+                        // made to it since the switch are lost on restore.
+                        if (File.Exists(originalClasspathPath)) File.Delete(originalClasspathPath);
 
-                    Interlocked.Increment(ref successCount);
-                    EnqueueLog($"[복원 성공] {filePath} -> .classpath");
-                }
-                catch (Exception ex) { Interlocked.Increment(ref failCount); EnqueueLog($"[복원 실패] ({filePath}): {ex.Message}"); }
-            });
+                        // 비동기 방식으로 버퍼링된 스트림 복사
+                        using (FileStream sourceStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, true))
+                        using (FileStream destStream = new(originalClasspathPath, FileMode.Create, FileAccess.Write, FileShare.None, 4096, true))
+                        {
+                            destStream.SetLength(0);
+                            await sourceStream.CopyToAsync(destStream, ct);
+                        }
+                        File.Delete(filePath);
+
+                        Interlocked.Increment(ref successCount);
+                        EnqueueLog($"[복원 성공] {filePath} -> .classpath");
+                    }
+                    catch (Exception ex) { Interlocked.Increment(ref failCount); EnqueueLog($"[복원 실패] ({filePath}): {ex.Message}"); }
+                });
+            }
+            catch (Exception ex) { EnqueueLog($"[작업 중단] {ex.Message}"); }
 
             sw.Stop();
             EnqueueLog($"--------------------------------------------------\r\n[완료] 성공: {successCount}개, 실패: {failCount}개 ({sw.Elapsed.TotalSeconds:F2}초)\r\n");
@@ -265,107 +274,112 @@ namespace JeusManager
 
             string maxThreadsStr = GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", GlobalConfig.DEF_MAX_PARALLEL_THREADS);
             int maxThreads = int.TryParse(maxThreadsStr, out int mt) ? mt : 12;
-            ParallelOptions parallelOptions = new() { MaxDegreeOfParallelism = maxThreads };
-
-            await Parallel.ForEachAsync(Directory.GetFiles(targetDir, ".classpath", SearchOption.AllDirectories), parallelOptions, async (filePath, ct) =>
+            try
             {
-                try
+                ParallelOptions parallelOptions = new() { MaxDegreeOfParallelism = maxThreads };
+
+                await Parallel.ForEachAsync(Directory.GetFiles(targetDir, ".classpath", SearchOption.AllDirectories), parallelOptions, async (filePath, ct) =>
                 {
-                    string content = await File.ReadAllTextAsync(filePath, Encoding.UTF8, ct);
-
-                    // The start marker is the idempotence guard: a file that already holds an
-                    // injected block is never given a second one, even if the jar list has changed
-                    // since.
-                    if (content.Contains("<!-- VS Code Auto-Injection Start -->"))
+                    try
                     {
-                        Interlocked.Increment(ref skipCount);
-                        return;
-                    }
+                        string content = await File.ReadAllTextAsync(filePath, Encoding.UTF8, ct);
 
-                    // The last entry whose kind is "con" is the anchor, so the injected block
-                    // lands right after the final container entry rather than at the top or bottom
-                    // of the file.
-                    int conIndex = content.LastIndexOf("kind=\"con\"", StringComparison.OrdinalIgnoreCase);
-                    // Files with no container entry are left untouched and counted neither as
-                    // skipped nor as failed, so the totals can add up to less than the number of
-                    // files found.
-                    if (conIndex < 0) return;
-
-                    // A self-closing tag is tried first and the offset is moved past the two
-                    // characters of "/>"; only when none follows is the explicit closing tag used.
-                    // For example, if "/>" starts at index 140, the block is inserted at 142.
-                    int insertionOffset = content.IndexOf("/>", conIndex);
-                    if (insertionOffset < 0)
-                    {
-                        insertionOffset = content.IndexOf("</classpathentry>", conIndex);
-                        if (insertionOffset < 0) return;
-                        insertionOffset += "</classpathentry>".Length;
-                    }
-                    else { insertionOffset += 2; }
-
-                    // Paths are compared case-insensitively, so an entry that differs from a
-                    // required jar only by letter case still counts as present and is not added
-                    // again.
-                    HashSet<string> existingJars = new(StringComparer.OrdinalIgnoreCase);
-                    string[] srcLines = content.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
-                    foreach (string raw in srcLines)
-                    {
-                        string trimmed = raw.Trim();
-                        // Only single-line entries that begin with "<classpathentry" are scanned.
-                        // An entry whose path attribute sits on a later line is not seen, so that
-                        // jar may be added a second time.
-                        if (trimmed.StartsWith("<classpathentry") && trimmed.Contains("path=\""))
+                        // The start marker is the idempotence guard: a file that already holds an
+                        // injected block is never given a second one, even if the jar list has changed
+                        // since.
+                        if (content.Contains("<!-- VS Code Auto-Injection Start -->"))
                         {
-                            int pathStart = trimmed.IndexOf("path=\"");
-                            if (pathStart > -1)
+                            Interlocked.Increment(ref skipCount);
+                            return;
+                        }
+
+                        // The last entry whose kind is "con" is the anchor, so the injected block
+                        // lands right after the final container entry rather than at the top or bottom
+                        // of the file.
+                        int conIndex = content.LastIndexOf("kind=\"con\"", StringComparison.OrdinalIgnoreCase);
+                        // Files with no container entry are left untouched and counted neither as
+                        // skipped nor as failed, so the totals can add up to less than the number of
+                        // files found.
+                        if (conIndex < 0) return;
+
+                        // The end of the container entry's own tag decides: a self-closing tag is
+                        // passed by its two characters "/>"; otherwise the explicit closing tag is
+                        // used, after any child elements. For example, if "/>" starts at index 140,
+                        // the block is inserted at 142.
+                        int insertionOffset = content.IndexOf('>', conIndex);
+                        if (insertionOffset < 0 || content[insertionOffset - 1] != '/')
+                        {
+                            insertionOffset = content.IndexOf("</classpathentry>", conIndex);
+                            if (insertionOffset < 0) return;
+                            insertionOffset += "</classpathentry>".Length;
+                        }
+                        else { insertionOffset += 1; }
+
+                        // Paths are compared case-insensitively, so an entry that differs from a
+                        // required jar only by letter case still counts as present and is not added
+                        // again.
+                        HashSet<string> existingJars = new(StringComparer.OrdinalIgnoreCase);
+                        string[] srcLines = content.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
+                        foreach (string raw in srcLines)
+                        {
+                            string trimmed = raw.Trim();
+                            // Only single-line entries that begin with "<classpathentry" are scanned.
+                            // An entry whose path attribute sits on a later line is not seen, so that
+                            // jar may be added a second time.
+                            if (trimmed.StartsWith("<classpathentry") && trimmed.Contains("path=\""))
                             {
-                                // The offset 6 is the length of path=" so the slice is the
-                                // attribute value alone. An empty value (pathEnd equal to
-                                // pathStart + 6) is ignored.
-                                int pathEnd = trimmed.IndexOf('"', pathStart + 6);
-                                if (pathEnd > pathStart + 6) existingJars.Add(trimmed.Substring(pathStart + 6, pathEnd - (pathStart + 6)));
+                                int pathStart = trimmed.IndexOf("path=\"");
+                                if (pathStart > -1)
+                                {
+                                    // The offset 6 is the length of path=" so the slice is the
+                                    // attribute value alone. An empty value (pathEnd equal to
+                                    // pathStart + 6) is ignored.
+                                    int pathEnd = trimmed.IndexOf('"', pathStart + 6);
+                                    if (pathEnd > pathStart + 6) existingJars.Add(trimmed.Substring(pathStart + 6, pathEnd - (pathStart + 6)));
+                                }
                             }
                         }
-                    }
 
-                    StringBuilder newBlock = new();
-                    newBlock.AppendLine("\t<!-- VS Code Auto-Injection Start -->");
-                    int addedCount = 0;
-                    foreach (string jarName in GlobalConfig.RequiredNuFrameworkJars)
-                    {
-                        // The library base is joined to each jar name by plain concatenation with
-                        // no separator, so any slash between them must come from the stored base
-                        // or from the jar name itself.
-                        string fullPath = libPathBase + jarName;
-                        if (!existingJars.Contains(fullPath))
+                        StringBuilder newBlock = new();
+                        newBlock.AppendLine("\t<!-- VS Code Auto-Injection Start -->");
+                        int addedCount = 0;
+                        foreach (string jarName in GlobalConfig.RequiredNuFrameworkJars)
                         {
-                            newBlock.AppendLine($"\t<classpathentry kind=\"lib\" path=\"{fullPath}\"/>");
-                            addedCount++;
+                            // The library base is joined to each jar name by plain concatenation with
+                            // no separator, so any slash between them must come from the stored base
+                            // or from the jar name itself.
+                            string fullPath = libPathBase + jarName;
+                            if (!existingJars.Contains(fullPath))
+                            {
+                                newBlock.AppendLine($"\t<classpathentry kind=\"lib\" path=\"{fullPath}\"/>");
+                                addedCount++;
+                            }
                         }
+                        newBlock.AppendLine("\t<!-- VS Code Auto-Injection End -->");
+
+                        // When every required jar is already listed, the file is not rewritten, which
+                        // keeps its timestamp and formatting unchanged.
+                        if (addedCount == 0)
+                        {
+                            Interlocked.Increment(ref skipCount);
+                            return;
+                        }
+
+                        string modifiedContent = content.Insert(insertionOffset, newBlock.ToString());
+                        string[] finalLines = modifiedContent.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
+                        // Every blank or whitespace-only line in the whole file is dropped and the
+                        // rest is joined with CRLF, so this rewrites the line endings of the entire
+                        // file, not just the inserted block.
+                        modifiedContent = string.Join("\r\n", finalLines.Where(line => !string.IsNullOrWhiteSpace(line)));
+
+                        await File.WriteAllTextAsync(filePath, modifiedContent, Encoding.UTF8, ct);
+                        Interlocked.Increment(ref successCount);
+                        EnqueueLog($"[블록 주입 성공] {filePath} (신규 {addedCount}개 추가 및 XML 정리 완벽)");
                     }
-                    newBlock.AppendLine("\t<!-- VS Code Auto-Injection End -->");
-
-                    // When every required jar is already listed, the file is not rewritten, which
-                    // keeps its timestamp and formatting unchanged.
-                    if (addedCount == 0)
-                    {
-                        Interlocked.Increment(ref skipCount);
-                        return;
-                    }
-
-                    string modifiedContent = content.Insert(insertionOffset, newBlock.ToString());
-                    string[] finalLines = modifiedContent.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
-                    // Every blank or whitespace-only line in the whole file is dropped and the
-                    // rest is joined with CRLF, so this rewrites the line endings of the entire
-                    // file, not just the inserted block.
-                    modifiedContent = string.Join("\r\n", finalLines.Where(line => !string.IsNullOrWhiteSpace(line)));
-
-                    await File.WriteAllTextAsync(filePath, modifiedContent, Encoding.UTF8, ct);
-                    Interlocked.Increment(ref successCount);
-                    EnqueueLog($"[블록 주입 성공] {filePath} (신규 {addedCount}개 추가 및 XML 정리 완벽)");
-                }
-                catch (Exception ex) { Interlocked.Increment(ref failCount); EnqueueLog($"[블록 주입 실패] ({filePath}): {ex.Message}"); }
-            });
+                    catch (Exception ex) { Interlocked.Increment(ref failCount); EnqueueLog($"[블록 주입 실패] ({filePath}): {ex.Message}"); }
+                });
+            }
+            catch (Exception ex) { EnqueueLog($"[작업 중단] {ex.Message}"); }
 
             sw.Stop();
             EnqueueLog($"--------------------------------------------------\r\n[완료] 주입: {successCount}, 스킵: {skipCount}, 실패: {failCount} ({sw.Elapsed.TotalSeconds:F2}초)\r\n");
@@ -395,48 +409,52 @@ namespace JeusManager
 
             string maxThreadsStr = GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", GlobalConfig.DEF_MAX_PARALLEL_THREADS);
             int maxThreads = int.TryParse(maxThreadsStr, out int mt) ? mt : 12;
-            ParallelOptions parallelOptions = new() { MaxDegreeOfParallelism = maxThreads };
-
-            await Parallel.ForEachAsync(Directory.GetFiles(targetDir, ".classpath", SearchOption.AllDirectories), parallelOptions, async (filePath, ct) =>
+            try
             {
-                try
+                ParallelOptions parallelOptions = new() { MaxDegreeOfParallelism = maxThreads };
+
+                await Parallel.ForEachAsync(Directory.GetFiles(targetDir, ".classpath", SearchOption.AllDirectories), parallelOptions, async (filePath, ct) =>
                 {
-                    string content = await File.ReadAllTextAsync(filePath, Encoding.UTF8, ct);
-                    string startMarker = "<!-- VS Code Auto-Injection Start -->";
-                    string endMarker = "<!-- VS Code Auto-Injection End -->";
-
-                    int startIdx = content.IndexOf(startMarker, StringComparison.Ordinal);
-                    // A file without a start marker, or with a start but no end, is counted as
-                    // skipped and is never written.
-                    if (startIdx < 0)
+                    try
                     {
-                        Interlocked.Increment(ref skipCount);
-                        return;
+                        string content = await File.ReadAllTextAsync(filePath, Encoding.UTF8, ct);
+                        string startMarker = "<!-- VS Code Auto-Injection Start -->";
+                        string endMarker = "<!-- VS Code Auto-Injection End -->";
+
+                        int startIdx = content.IndexOf(startMarker, StringComparison.Ordinal);
+                        // A file without a start marker, or with a start but no end, is counted as
+                        // skipped and is never written.
+                        if (startIdx < 0)
+                        {
+                            Interlocked.Increment(ref skipCount);
+                            return;
+                        }
+
+                        // The end marker is searched only from the start marker onward, so a stray end
+                        // marker earlier in the file cannot produce a negative removal length.
+                        int endIdx = content.IndexOf(endMarker, startIdx, StringComparison.Ordinal);
+                        if (endIdx < 0)
+                        {
+                            Interlocked.Increment(ref skipCount);
+                            return;
+                        }
+
+                        // The removal range covers the end marker itself. The line breaks left around
+                        // it become empty lines, which the filter below then drops.
+                        endIdx += endMarker.Length;
+
+                        string modifiedContent = content.Remove(startIdx, endIdx - startIdx);
+                        string[] finalLines = modifiedContent.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
+                        modifiedContent = string.Join("\r\n", finalLines.Where(line => !string.IsNullOrWhiteSpace(line)));
+
+                        await File.WriteAllTextAsync(filePath, modifiedContent, Encoding.UTF8, ct);
+                        Interlocked.Increment(ref successCount);
+                        EnqueueLog($"[블록 수거 성공] {filePath} (빈 줄 봉합 완료)");
                     }
-
-                    // The end marker is searched only from the start marker onward, so a stray end
-                    // marker earlier in the file cannot produce a negative removal length.
-                    int endIdx = content.IndexOf(endMarker, startIdx, StringComparison.Ordinal);
-                    if (endIdx < 0)
-                    {
-                        Interlocked.Increment(ref skipCount);
-                        return;
-                    }
-
-                    // The removal range covers the end marker itself. The line breaks left around
-                    // it become empty lines, which the filter below then drops.
-                    endIdx += endMarker.Length;
-
-                    string modifiedContent = content.Remove(startIdx, endIdx - startIdx);
-                    string[] finalLines = modifiedContent.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
-                    modifiedContent = string.Join("\r\n", finalLines.Where(line => !string.IsNullOrWhiteSpace(line)));
-
-                    await File.WriteAllTextAsync(filePath, modifiedContent, Encoding.UTF8, ct);
-                    Interlocked.Increment(ref successCount);
-                    EnqueueLog($"[블록 수거 성공] {filePath} (빈 줄 봉합 완료)");
-                }
-                catch (Exception ex) { Interlocked.Increment(ref failCount); EnqueueLog($"[블록 수거 실패] ({filePath}): {ex.Message}"); }
-            });
+                    catch (Exception ex) { Interlocked.Increment(ref failCount); EnqueueLog($"[블록 수거 실패] ({filePath}): {ex.Message}"); }
+                });
+            }
+            catch (Exception ex) { EnqueueLog($"[작업 중단] {ex.Message}"); }
 
             sw.Stop();
             EnqueueLog($"--------------------------------------------------\r\n[완료] 수거: {successCount}, 스킵: {skipCount}, 실패: {failCount} ({sw.Elapsed.TotalSeconds:F2}초)\r\n");
@@ -463,56 +481,60 @@ namespace JeusManager
 
             string maxThreadsStr = GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", GlobalConfig.DEF_MAX_PARALLEL_THREADS);
             int maxThreads = int.TryParse(maxThreadsStr, out int mt) ? mt : 12;
-            ParallelOptions parallelOptions = new() { MaxDegreeOfParallelism = maxThreads };
-
-            await Parallel.ForEachAsync(Directory.GetFiles(targetDir, ".project", SearchOption.AllDirectories), parallelOptions, async (filePath, ct) =>
+            try
             {
-                try
+                ParallelOptions parallelOptions = new() { MaxDegreeOfParallelism = maxThreads };
+
+                await Parallel.ForEachAsync(Directory.GetFiles(targetDir, ".project", SearchOption.AllDirectories), parallelOptions, async (filePath, ct) =>
                 {
-                    string xml = await File.ReadAllTextAsync(filePath, Encoding.UTF8, ct);
-                    // Plain substring checks are used, so an id that appears anywhere in the file,
-                    // even inside a comment, counts as present.
-                    bool hasBuilder = xml.Contains("org.eclipse.jdt.core.javabuilder");
-                    bool hasNature = xml.Contains("org.eclipse.jdt.core.javanature");
-
-                    if (hasBuilder && hasNature)
+                    try
                     {
-                        Interlocked.Increment(ref skipCount);
-                        return;
-                    }
+                        string xml = await File.ReadAllTextAsync(filePath, Encoding.UTF8, ct);
+                        // Plain substring checks are used, so an id that appears anywhere in the file,
+                        // even inside a comment, counts as present.
+                        bool hasBuilder = xml.Contains("org.eclipse.jdt.core.javabuilder");
+                        bool hasNature = xml.Contains("org.eclipse.jdt.core.javanature");
 
-                    string newXml = xml;
-                    // The builder goes in as the first child of buildSpec. If the file has no
-                    // buildSpec element, nothing is inserted but the file is still rewritten and
-                    // counted as a success.
-                    if (!hasBuilder)
-                    {
-                        int buildSpecStart = newXml.IndexOf("<buildSpec>");
-                        if (buildSpecStart > -1)
+                        if (hasBuilder && hasNature)
                         {
-                            string builderBlock = "\n\t\t<buildCommand>\n\t\t\t<name>org.eclipse.jdt.core.javabuilder</name>\n\t\t\t<arguments>\n\t\t\t</arguments>\n\t\t</buildCommand>";
-                            newXml = newXml.Insert(buildSpecStart + "<buildSpec>".Length, builderBlock);
+                            Interlocked.Increment(ref skipCount);
+                            return;
                         }
-                    }
 
-                    if (!hasNature)
-                    {
-                        // The index is searched in newXml, not xml, because the builder insertion
-                        // above may already have shifted every later position.
-                        int naturesStart = newXml.IndexOf("<natures>");
-                        if (naturesStart > -1)
+                        string newXml = xml;
+                        // The builder goes in as the first child of buildSpec. If the file has no
+                        // buildSpec element, nothing is inserted but the file is still rewritten and
+                        // counted as a success.
+                        if (!hasBuilder)
                         {
-                            string natureBlock = "\n\t\t<nature>org.eclipse.jdt.core.javanature</nature>";
-                            newXml = newXml.Insert(naturesStart + "<natures>".Length, natureBlock);
+                            int buildSpecStart = newXml.IndexOf("<buildSpec>");
+                            if (buildSpecStart > -1)
+                            {
+                                string builderBlock = "\n\t\t<buildCommand>\n\t\t\t<name>org.eclipse.jdt.core.javabuilder</name>\n\t\t\t<arguments>\n\t\t\t</arguments>\n\t\t</buildCommand>";
+                                newXml = newXml.Insert(buildSpecStart + "<buildSpec>".Length, builderBlock);
+                            }
                         }
-                    }
 
-                    await File.WriteAllTextAsync(filePath, newXml, Encoding.UTF8, ct);
-                    Interlocked.Increment(ref successCount);
-                    EnqueueLog($"[네이처 복원 성공] {filePath}");
-                }
-                catch (Exception ex) { Interlocked.Increment(ref failCount); EnqueueLog($"[네이처 복원 실패] ({filePath}): {ex.Message}"); }
-            });
+                        if (!hasNature)
+                        {
+                            // The index is searched in newXml, not xml, because the builder insertion
+                            // above may already have shifted every later position.
+                            int naturesStart = newXml.IndexOf("<natures>");
+                            if (naturesStart > -1)
+                            {
+                                string natureBlock = "\n\t\t<nature>org.eclipse.jdt.core.javanature</nature>";
+                                newXml = newXml.Insert(naturesStart + "<natures>".Length, natureBlock);
+                            }
+                        }
+
+                        await File.WriteAllTextAsync(filePath, newXml, Encoding.UTF8, ct);
+                        Interlocked.Increment(ref successCount);
+                        EnqueueLog($"[네이처 복원 성공] {filePath}");
+                    }
+                    catch (Exception ex) { Interlocked.Increment(ref failCount); EnqueueLog($"[네이처 복원 실패] ({filePath}): {ex.Message}"); }
+                });
+            }
+            catch (Exception ex) { EnqueueLog($"[작업 중단] {ex.Message}"); }
 
             sw.Stop();
             EnqueueLog($"--------------------------------------------------\r\n[완료] 성공: {successCount}, 스킵: {skipCount}, 실패: {failCount} ({sw.Elapsed.TotalSeconds:F2}초)\r\n");

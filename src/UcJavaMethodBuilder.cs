@@ -67,7 +67,7 @@ namespace JeusManager
 
         public void ReloadTheme(bool isDark)
         {
-            monacoMethodLog.Theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs_dark;
+            monacoMethodLog.Theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs;
         }
 
         private void UcJavaMethodBuilder_VisibleChanged(object? sender, EventArgs e)

@@ -83,7 +83,7 @@ namespace JeusManager
 
         public void ReloadTheme(bool isDark)
         {
-            monacoPreview.Theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs_dark;
+            monacoPreview.Theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs;
         }
 
         private void LoadServiceMappings(string webappsPath)
@@ -366,6 +366,8 @@ namespace JeusManager
             {
                 Encoding enc = GlobalConfig.GetStandardEncoding(fullPath);
                 string[] allLines = await Task.Run(() => File.ReadAllLines(fullPath, enc));
+                // A row selected while the file was read has its own read and preview.
+                if (dgvResults.CurrentRow?.DataBoundItem != rowData) return;
                 // PhysicalLineNumber is 1-based, so the array index is one less.
                 int targetIndex = lineNum - 1;
 
@@ -524,9 +526,9 @@ namespace JeusManager
 
                         string foundPrefix = null;
                         // The longest matching key wins, so with "svc" and "svc\sub" a file in
-                        // svc\sub\x uses the prefix of "svc\sub". The match is a plain string
-                        // prefix, so "svc" also matches "svc2".
-                        var matchingKeys = _serviceMappings.Keys.Where(k => dirPath.StartsWith(k, StringComparison.OrdinalIgnoreCase)).OrderByDescending(k => k.Length);
+                        // svc\sub\x uses the prefix of "svc\sub". The match ends at a folder
+                        // boundary, so "svc" does not match "svc2".
+                        var matchingKeys = _serviceMappings.Keys.Where(k => (dirPath + Path.DirectorySeparatorChar).StartsWith(k + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)).OrderByDescending(k => k.Length);
                         var firstMatch = matchingKeys.FirstOrDefault();
                         if (firstMatch != null)
                         {

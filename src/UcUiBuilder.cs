@@ -97,7 +97,7 @@ namespace JeusManager
 
         public void ReloadTheme(bool isDark)
         {
-            monacoLog.Theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs_dark;
+            monacoLog.Theme = isDark ? MonacoTheme.vs_dark : MonacoTheme.vs;
         }
 
         protected override void OnVisibleChanged(EventArgs e)
@@ -313,6 +313,9 @@ namespace JeusManager
             // Only these resource extensions start a sync; any other file change under the watched
             // tree is ignored.
             DirectoryInfo? dir = new DirectoryInfo(WinFormsPath.GetDirectoryName(e.FullPath)!);
+            // A file directly in the webapps folder belongs to no project: the common resource
+            // deploy, which copies the root's .xml and .xadl files, carries it over.
+            if (dir.Name.Equals("webapps", StringComparison.OrdinalIgnoreCase)) { this.BeginInvoke(new Action(() => { if (btnDeployBase.Enabled) btnDeployBase_Click(btnDeployBase, EventArgs.Empty); })); return; }
             // Walks up from the changed file's folder until dir sits two levels below a folder
             // named "webapps", so dir becomes the project folder (webapps\domain\project). A
             // change under C:\x\webapps\sales\order\forms\a.xfdl resolves to
@@ -744,6 +747,12 @@ namespace JeusManager
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                if (autoSyncWatcher != null) { autoSyncWatcher.EnableRaisingEvents = false; autoSyncWatcher.Dispose(); }
+                _syncDebounceTimer?.Dispose();
+                _searchDebounceTimer?.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -188,7 +188,7 @@ namespace JeusManager
             LoadSubPathHistory();
         }
 
-        private void SaveIniSettings()
+        private bool SaveIniSettings()
         {
             try
             {
@@ -206,9 +206,9 @@ namespace JeusManager
                     { "ANT_SUBPATH_HISTORY", joinedHistory }
                 };
 
-                GlobalConfig.SaveAllIniSettings(settings);
+                return GlobalConfig.SaveAllIniSettings(settings);
             }
-            catch { }
+            catch { return false; }
         }
 
         private void LoadSubPathHistory()
@@ -237,7 +237,11 @@ namespace JeusManager
 
         private void btnBrowseAntHome_Click(object? sender, EventArgs e) => GlobalConfig.BrowseFolder(txtAntHome, "ANT_HOME 경로를 선택하세요.");
         private void btnBrowseComponents_Click(object? sender, EventArgs e) => GlobalConfig.BrowseFolder(txtComponentsPath, "COMPONENTS_PATH 경로를 선택하세요.");
-        private void btnSaveIni_Click(object? sender, EventArgs e) { SaveIniSettings(); MessageBox.Show("JeusManager.ini 설정이 성공적으로 저장되었습니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Information); }
+        private void btnSaveIni_Click(object? sender, EventArgs e)
+        {
+            if (SaveIniSettings()) MessageBox.Show("JeusManager.ini 설정이 성공적으로 저장되었습니다.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            else MessageBox.Show("JeusManager.ini 설정을 저장하지 못했습니다.", "오류", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
 
         // 🚀 메인 스레드 락(Lock) 방지: 빌드 작업은 백그라운드 스레드로 위임
         private async void btnStartBuild_Click(object? sender, EventArgs e)

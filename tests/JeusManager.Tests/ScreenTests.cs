@@ -85,6 +85,13 @@ namespace JeusManager.Tests
                 // The log pane's copy button copies what was appended to it.
                 using (Ui.AnswerMessageBoxes(DialogResult.OK)) Ui.Find<Button>(uc, "btnCopyLog").PerformClick();
                 Assert.Contains("[완료] 성공: 2개, 실패: 0개", Clipboard.GetText());
+
+                // A thread setting of zero ends the run with a log line and unlocks the screen.
+                Screens.Ini(("MAX_PARALLEL_THREADS", "0"));
+                var apply = Ui.Find<Button>(uc, "btnApplyVSCode");
+                apply.PerformClick();
+                Assert.True(Ui.WaitFor(() => apply.Enabled && Ui.Find<MonacoEditorView>(uc, "monacoChangeDevLog").EditorText.Contains("[작업 중단]")));
+                Assert.True(File.Exists(cp));
             }
         }
 
@@ -93,10 +100,15 @@ namespace JeusManager.Tests
         {
             string root = Screens.TempDir();
             string cp = Screens.Write(root, "projA/.classpath", Classpath);
+            string withAttributes = Screens.Write(root, "projB/.classpath", Classpath.Replace("path=\"JRE\"/>",
+                "path=\"JRE\">\n\t\t<attributes>\n\t\t\t<attribute name=\"module\" value=\"true\"/>\n\t\t</attributes>\n\t</classpathentry>"));
             var (uc, f) = Open(root);
             using (f)
             {
                 ClickAndWait(uc, "btnInsertClassPath", "VS Code");
+                // A container entry with child elements gets the block after its closing tag.
+                string nested = File.ReadAllText(withAttributes);
+                Assert.True(nested.IndexOf("<!-- VS Code Auto-Injection Start -->") > nested.IndexOf("</attributes>"), nested);
                 string text = File.ReadAllText(cp);
                 int start = text.IndexOf("<!-- VS Code Auto-Injection Start -->");
                 Assert.True(start > text.IndexOf("kind=\"con\"") && start < text.IndexOf("kind=\"output\""));
@@ -107,7 +119,7 @@ namespace JeusManager.Tests
                 // A second insert finds the marker and leaves the file alone.
                 ClickAndWait(uc, "btnInsertClassPath", "VS Code");
                 Assert.Equal(text, File.ReadAllText(cp));
-                Assert.Contains("주입: 0, 스킵: 1", Ui.Find<MonacoEditorView>(uc, "monacoChangeDevLog").EditorText);
+                Assert.Contains("주입: 0, 스킵: 2", Ui.Find<MonacoEditorView>(uc, "monacoChangeDevLog").EditorText);
 
                 ClickAndWait(uc, "btnRemoveClassPath", "Eclipse");
                 string removed = File.ReadAllText(cp);

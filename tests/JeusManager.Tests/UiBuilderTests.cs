@@ -177,6 +177,11 @@ namespace JeusManager.Tests
             Assert.True(Ui.WaitFor(() => Ui.Find<Label>(uc, "lblProgressStatus").Text.Contains("배포 완료"), 15000));
             Assert.Equal("<Form saved/>", Deployed("hr/member/forms/member.xfdl"));
             Assert.Equal("(none)", Deployed("sales/order/forms/order.xfdl"));
+
+            // A file saved directly in the webapps folder goes out with the common resources.
+            Write(webapps, "default.xadl", "<ADL saved/>");
+            var common = Ui.Find<Button>(uc, "btnDeployBase");
+            Assert.True(Ui.WaitFor(() => Deployed("default.xadl") == "<ADL saved/>" && common.Enabled, 15000));
             chk.Checked = false;
             Assert.Contains("중지됨", chk.Text);
         }
