@@ -192,9 +192,14 @@ namespace JeusManager
         /// </summary>
         private void UpdateMinimapOptions()
         {
-            string minimapConfig = $"{{ enabled: {_minimapEnabled.ToString().ToLower()}, maxColumn: {_minimapMaxColumn}, scale: {_minimapScale.ToString(System.Globalization.CultureInfo.InvariantCulture)}, showSlider: '{_minimapShowSlider.ToString()}' }}";
-            UpdateOption("minimap", minimapConfig);
+            UpdateOption("minimap", MinimapConfig);
         }
+
+        /// <summary>
+        /// The minimap options as a script object, for the editor page and for live updates. The
+        /// scale is written with a decimal point whatever the culture.
+        /// </summary>
+        private string MinimapConfig => $"{{ enabled: {_minimapEnabled.ToString().ToLower()}, maxColumn: {_minimapMaxColumn}, scale: {_minimapScale.ToString(System.Globalization.CultureInfo.InvariantCulture)}, showSlider: '{_minimapShowSlider.ToString()}' }}";
         #endregion
 
         #region [추천 편의성 함수]
@@ -436,7 +441,7 @@ namespace JeusManager
             string themeName = _theme.ToString().Replace("_", "-");
             string monacoLang = GetMonacoLanguageCode(_language);
             string wordWrapOption = _wordWrap ? "on" : "off";
-            string minimapConfig = $"{{ enabled: {_minimapEnabled.ToString().ToLower()}, maxColumn: {_minimapMaxColumn}, scale: {_minimapScale.ToString(System.Globalization.CultureInfo.InvariantCulture)}, showSlider: '{_minimapShowSlider.ToString()}' }}";
+            string minimapConfig = MinimapConfig;
 
             return $@"
             <!DOCTYPE html>
