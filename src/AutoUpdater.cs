@@ -25,23 +25,23 @@ namespace JeusManager
                     if (!response.IsSuccessStatusCode) return false;
 
                     // 서버 파일의 Last-Modified(UTC) 정보 추출
-                    var serverTimeOffset = response.Content.Headers.LastModified;
+                    var serverLastModified = response.Content.Headers.LastModified;
 
                     // 현재 실행 중인 EXE의 수정 시각(UTC) 획득
                     string currentExePath = Application.ExecutablePath;
                     DateTime localUtcTime = File.GetLastWriteTimeUtc(currentExePath);
 
-                    if (serverTimeOffset.HasValue)
+                    if (serverLastModified.HasValue)
                     {
                         // 서버 시간이 로컬 파일 시간보다 1분 이상 최신일 경우 업데이트 판정
-                        if (serverTimeOffset.Value.UtcDateTime > localUtcTime.AddMinutes(1))
+                        if (serverLastModified.Value.UtcDateTime > localUtcTime.AddMinutes(1))
                         {
                             if (MessageBox.Show("새로운 버전의 통합 시스템 관리기가 발견되었습니다.\n지금 업데이트 하시겠습니까?",
                                                 "업데이트 알림",
                                                 MessageBoxButtons.YesNo,
                                                 MessageBoxIcon.Information) == DialogResult.Yes)
                             {
-                                return await PerformUpdateAsync(client, serverTimeOffset.Value.UtcDateTime);
+                                return await PerformUpdateAsync(client, serverLastModified.Value.UtcDateTime);
                             }
                         }
                     }
