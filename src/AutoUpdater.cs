@@ -79,8 +79,7 @@ move /y ""{newExePath}"" ""{currentExePath}""
 start """" ""{currentExePath}""
 del ""%~f0""
 ";
-                Encoding ksc = Encoding.GetEncoding("euc-kr");
-                File.WriteAllText(batPath, batContent, ksc);
+                File.WriteAllText(batPath, batContent, Encoding.GetEncoding("euc-kr"));
 
                 // 4. 원본 EXE 가 닫힘(Lock)을 해제할 수 있도록 배치 파일 백그라운드 비동기 실행
                 Process.Start(new ProcessStartInfo
