@@ -325,7 +325,7 @@ namespace JeusManager
                 }
                 else if (c is SplitContainer splitContainer)
                 {
-                    splitContainer.BackColor = isDark ? darkBorderC : Color.FromArgb(240, 240, 240);
+                    splitContainer.BackColor = isDark ? darkBorderC : lightSplitterBg;
                     splitContainer.Panel1.BackColor = isDark ? darkPanelBg : lightTopPanelBg;
                     splitContainer.Panel2.BackColor = isDark ? darkPanelBg : lightTopPanelBg;
                 }
@@ -338,7 +338,7 @@ namespace JeusManager
                     }
                     else if (panel.Name.Contains("Splitter"))
                     {
-                        panel.BackColor = isDark ? darkTopPanelBg : Color.FromArgb(240, 240, 240);
+                        panel.BackColor = isDark ? darkTopPanelBg : lightSplitterBg;
                     }
                     else if (panel.Name.Contains("Spacer"))
                     {
