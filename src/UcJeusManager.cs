@@ -458,7 +458,7 @@ namespace JeusManager
 
         #endregion
 
-        #region 라이선스 및 로그 유틸리티 (코드 최적화)
+        #region 라이선스 및 로그 유틸리티
 
         /// <summary>
         /// TM logs are deleted only while no server process is tracked. The running check guards
