@@ -834,7 +834,7 @@ public class UcSqlViewer : UserControl
 
         // Values are separated by ", ". A value that itself contains ", " is split into two, which
         // shifts all later placeholders.
-        string[] params_ = rawParams.Split(new[] { ", " }, StringSplitOptions.None);
+        string[] paramValues = rawParams.Split(new[] { ", " }, StringSplitOptions.None);
         int pIndex = 0;
         var sb = new StringBuilder(rawSql.Length + 128);
         
@@ -855,9 +855,9 @@ public class UcSqlViewer : UserControl
 
             if (!inSqlLineComment && !inSqlBlockComment && curr == '\'') inSingleQuote = !inSingleQuote;
 
-            if (!inSingleQuote && !inSqlLineComment && !inSqlBlockComment && curr == '?' && pIndex < params_.Length)
+            if (!inSingleQuote && !inSqlLineComment && !inSqlBlockComment && curr == '?' && pIndex < paramValues.Length)
             {
-                string val = params_[pIndex++].Trim();
+                string val = paramValues[pIndex++].Trim();
                 // A case-insensitive "null" becomes bare null. Every other value is quoted with
                 // embedded quotes doubled, so a value of O'K becomes 'O''K'.
                 if (val.Equals("null", StringComparison.OrdinalIgnoreCase)) sb.Append("null");
