@@ -595,8 +595,8 @@ public class UcSqlViewer : UserControl
             int closeIdx = fullMsg.IndexOf("]=[", StringComparison.Ordinal);
             if (closeIdx > 0 && fullMsg.EndsWith("]"))
             {
-                string batchPattern = fullMsg.Substring(closeIdx + 3, fullMsg.Length - (closeIdx + 3) - 1);
-                _pendingBatchParamMap[threadId] = batchPattern;
+                string batchParams = fullMsg.Substring(closeIdx + 3, fullMsg.Length - (closeIdx + 3) - 1);
+                _pendingBatchParamMap[threadId] = batchParams;
             }
             return;
         }
