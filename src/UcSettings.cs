@@ -122,10 +122,9 @@ namespace JeusManager
             // which rounds to 10, and 1 core gives 1.
             int suggestedThreads = Math.Max(1, (int)Math.Round(totalCores * 0.6));
 
-            int parsedMaxThreads;
             // The suggested count is only the fallback when the key is absent. A present but
             // non-numeric value goes to the else branch instead.
-            if (int.TryParse(GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", suggestedThreads.ToString()), out parsedMaxThreads))
+            if (int.TryParse(GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", suggestedThreads.ToString()), out int parsedMaxThreads))
             {
                 // NumericUpDown.Value throws ArgumentOutOfRangeException outside Minimum..Maximum
                 // (1..64), so stored values are clamped first. For example, 0 becomes 1 and 200
