@@ -305,10 +305,10 @@ public class UcCreateJavaProject : UserControl
         {
             try
             {
-                // 🚀 [사용자 요청] 콤보박스에 마우스를 올리면 연동된 XML 설정 파일의 절대 경로(C드라이브 포함)를 보여줍니다!
+                // 🚀 콤보박스에 마우스를 올리면 연동된 XML 설정 파일의 절대 경로(C드라이브 포함)를 보여줍니다!
                 _uiToolTip.SetToolTip(cbDataSource, $"[연동된 설정 파일 절대 경로]\n{fullXmlPath}");
 
-                // 🚀 [Demonized INTELLIGENCE] DTD 유효성 검사 시비를 원천 차단하여 Invalid XML 에러를 완벽하게 방어합니다.
+                // 🚀 DTD 유효성 검사 시비를 원천 차단하여 Invalid XML 에러를 완벽하게 방어합니다.
                 XmlReaderSettings xmlReaderSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore };
                 // The file is decoded as EUC-KR explicitly, regardless of any encoding named in
                 // its XML declaration.
@@ -497,7 +497,7 @@ public class UcCreateJavaProject : UserControl
             {
                 DirectoryInfo folderInfo = new DirectoryInfo(subDirPath);
 
-                // 🚀 [사용자 요청] 빌드 찌꺼기인 build 폴더와 모든 은닉 폴더(.metadata 등)를 1차 원천 스킵합니다!
+                // 🚀 빌드 찌꺼기인 build 폴더와 모든 은닉 폴더(.metadata 등)를 1차 원천 스킵합니다!
                 if (folderInfo.Name.Equals("build", StringComparison.OrdinalIgnoreCase) || folderInfo.Name.StartsWith("."))
                     continue;
 
@@ -521,7 +521,7 @@ public class UcCreateJavaProject : UserControl
             {
                 FileInfo fileInfo = new FileInfo(diskFilePath);
 
-                // 🚀 [사용자 요청] 마침표(.)로 시작하는 은닉 파일은 스킵하되, .project와 .classpath는 표시합니다!
+                // 🚀 마침표(.)로 시작하는 은닉 파일은 스킵하되, .project와 .classpath는 표시합니다!
                 if (fileInfo.Name.StartsWith(".") && fileInfo.Name != ".project" && fileInfo.Name != ".classpath")
                     continue;
 
@@ -648,7 +648,7 @@ public class UcCreateJavaProject : UserControl
             SetStatus("🟢 [프리뷰 완료] 좌측 트리의 파일을 클릭하면 생성될 설정 코드(.classpath, build.xml 등)를 미리 볼 수 있습니다.", Color.MediumSeaGreen);
     }
 
-    // 🧬 [Proprietary Optimization] 1+1 프로젝트 가상 트리 자동 조립 팩토리 엔진!
+    // 🧬 1+1 프로젝트 가상 트리 자동 조립 팩토리 엔진!
     // App/Mgr 8종 파일, build 폴더, svcdefs 브랜치를 전부 재귀적으로 위임 조립하여 줄어든 코드를 극대화합니다!
     private TreeNode CreateProjectVirtualSubTree(string domain, string projName, string targetDir, string libPathBase, string? refEclipseProj, ref TreeNode? firstFileNode)
     {
