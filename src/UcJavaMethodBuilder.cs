@@ -444,19 +444,19 @@ namespace JeusManager
 
             // 🏢 App 계층 및 Mgr 계층 경로: {사이트}\{프로젝트}mgr\src\java\phis\nu\his\{사이트}\{프로젝트}mgr\{업무모듈}mgt
             string appDir = Path.Combine(componentsPath, domain, project + "app", "src", "java", "phis", "nu", "his", domain, project + "app", biz);
-            string memberMgrDir = Path.Combine(componentsPath, domain, project + "mgr", "src", "java", "phis", "nu", "his", domain, project + "mgr", biz + "mgt");
-            string memberDaoSubDir = Path.Combine(memberMgrDir, "dao");
-            string memberSqlsDir = Path.Combine(memberDaoSubDir, "sqls");
+            string mgrDir = Path.Combine(componentsPath, domain, project + "mgr", "src", "java", "phis", "nu", "his", domain, project + "mgr", biz + "mgt");
+            string daoDir = Path.Combine(mgrDir, "dao");
+            string sqlsDir = Path.Combine(daoDir, "sqls");
 
             string f1AppIntf = Path.Combine(appDir, prefix + ".java");
             string f2AppImpl = Path.Combine(appDir, prefix + "Impl.java");
-            string f3MgrIntf = Path.Combine(memberMgrDir, prefix + "Mgt.java");
-            string f4MgrImpl = Path.Combine(memberMgrDir, prefix + "MgtImpl.java");
-            string f5DaoIntf = Path.Combine(memberDaoSubDir, prefix + "DAO.java");
-            string f6DaoImpl = Path.Combine(memberDaoSubDir, prefix + "DAOImpl.java");
+            string f3MgrIntf = Path.Combine(mgrDir, prefix + "Mgt.java");
+            string f4MgrImpl = Path.Combine(mgrDir, prefix + "MgtImpl.java");
+            string f5DaoIntf = Path.Combine(daoDir, prefix + "DAO.java");
+            string f6DaoImpl = Path.Combine(daoDir, prefix + "DAOImpl.java");
 
             // 🗄️ DAO SQL XML은 프리픽스 기반으로 파일명 생성
-            string f7SqlXml = Path.Combine(memberSqlsDir, prefix.ToLower() + "dao_sqls.xml");
+            string f7SqlXml = Path.Combine(sqlsDir, prefix.ToLower() + "dao_sqls.xml");
 
             var vars = new Dictionary<string, string>
             {
