@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using WinFormsPath = System.IO.Path;
 
 namespace JeusManager
 {
@@ -154,7 +153,7 @@ namespace JeusManager
             {
                 foreach (string d in Directory.GetDirectories(webappsDir))
                 {
-                    string dName = WinFormsPath.GetFileName(d);
+                    string dName = Path.GetFileName(d);
                     // Hidden folders and the shared css, images and xtheme folders are not listed
                     // as domains. The common deploy handles those three.
                     if (dName.StartsWith(".") || dName == "css" || dName == "images" || dName == "xtheme") continue;
@@ -162,7 +161,7 @@ namespace JeusManager
                     TreeNode groupNode = new TreeNode(dName) { Checked = false, Tag = d };
                     foreach (string sub in Directory.GetDirectories(d))
                     {
-                        string subName = WinFormsPath.GetFileName(sub);
+                        string subName = Path.GetFileName(sub);
                         // The filter matches either the project name or its domain name, so typing
                         // a domain shows all of its projects.
                         if (string.IsNullOrEmpty(filter) || subName.ToLower().Contains(filter) || dName.ToLower().Contains(filter))
@@ -307,12 +306,12 @@ namespace JeusManager
 
         private void AutoSyncWatcher_Trigger(object? sender, FileSystemEventArgs e)
         {
-            string ext = WinFormsPath.GetExtension(e.FullPath).ToLower();
+            string ext = Path.GetExtension(e.FullPath).ToLower();
             if (ext != ".xfdl" && ext != ".js" && ext != ".xjs" && ext != ".jsp" && ext != ".css" && ext != ".xml" && ext != ".xadl") return;
 
             // Only these resource extensions start a sync; any other file change under the watched
             // tree is ignored.
-            DirectoryInfo? dir = new DirectoryInfo(WinFormsPath.GetDirectoryName(e.FullPath)!);
+            DirectoryInfo? dir = new DirectoryInfo(Path.GetDirectoryName(e.FullPath)!);
             // A file directly in the webapps folder belongs to no project: the common resource
             // deploy, which copies the root's .xml and .xadl files, carries it over.
             if (dir.Name.Equals("webapps", StringComparison.OrdinalIgnoreCase)) { this.BeginInvoke(new Action(() => { if (btnDeployBase.Enabled) btnDeployBase_Click(btnDeployBase, EventArgs.Empty); })); return; }
@@ -358,8 +357,8 @@ namespace JeusManager
         {
             string webappsRoot = GlobalConfig.GetIniValue("WEBAPPS_PATH", @"D:\REPOSITORY\miletec\webapps");
             string workDir = GlobalConfig.GetIniValue("WORK_DIR", @"D:\Project\GALLEVEX\jeus6.0\bin");
-            string targetDraletraDir = WinFormsPath.GetFullPath(WinFormsPath.Combine(workDir, @"..\webhome\app_home\draletra"));
-            string targetWebappsDir = WinFormsPath.Combine(targetDraletraDir, "webapps");
+            string targetDraletraDir = Path.GetFullPath(Path.Combine(workDir, @"..\webhome\app_home\draletra"));
+            string targetWebappsDir = Path.Combine(targetDraletraDir, "webapps");
 
             btnDeployBase.Enabled = false;
             monacoLog.Clear();
@@ -375,7 +374,7 @@ namespace JeusManager
                     string[] arr = { "css", "images", "xtheme" };
                     foreach (string dirName in arr)
                     {
-                        string src = WinFormsPath.Combine(webappsRoot, dirName);
+                        string src = Path.Combine(webappsRoot, dirName);
                         if (!Directory.Exists(src)) continue;
                         string[] files = Directory.GetFiles(src, "*.*", SearchOption.AllDirectories);
                         foreach (string file in files)
@@ -384,8 +383,8 @@ namespace JeusManager
                             // Relative paths keep the css, images or xtheme prefix, so the target
                             // mirrors webappsRoot\css\... under the target webapps folder.
                             string rel = file.Substring(webappsRoot.Length + 1);
-                            string target = WinFormsPath.Combine(targetWebappsDir, rel);
-                            Directory.CreateDirectory(WinFormsPath.GetDirectoryName(target)!);
+                            string target = Path.Combine(targetWebappsDir, rel);
+                            Directory.CreateDirectory(Path.GetDirectoryName(target)!);
                             if (File.Exists(target)) { SmartRollbackManager.BackupBeforeOverwrite(target, "UI"); File.SetAttributes(target, FileAttributes.Normal); }
                             File.Copy(file, target, true);
                             count++;
@@ -397,7 +396,7 @@ namespace JeusManager
                     string[] xmls = Directory.GetFiles(webappsRoot, "*.xml").Concat(Directory.GetFiles(webappsRoot, "*.xadl")).ToArray();
                     foreach (string x in xmls)
                     {
-                        string target = WinFormsPath.Combine(targetWebappsDir, WinFormsPath.GetFileName(x));
+                        string target = Path.Combine(targetWebappsDir, Path.GetFileName(x));
                         if (File.Exists(target)) { SmartRollbackManager.BackupBeforeOverwrite(target, "UI"); File.SetAttributes(target, FileAttributes.Normal); }
                         File.Copy(x, target, true);
                         count++;
@@ -438,8 +437,8 @@ namespace JeusManager
         {
             string webappsRoot = GlobalConfig.GetIniValue("WEBAPPS_PATH", @"D:\REPOSITORY\miletec\webapps");
             string workDir = GlobalConfig.GetIniValue("WORK_DIR", @"D:\Project\GALLEVEX\jeus6.0\bin");
-            string targetDraletraDir = WinFormsPath.GetFullPath(WinFormsPath.Combine(workDir, @"..\webhome\app_home\draletra"));
-            string targetWebappsDir = WinFormsPath.Combine(targetDraletraDir, "webapps");
+            string targetDraletraDir = Path.GetFullPath(Path.Combine(workDir, @"..\webhome\app_home\draletra"));
+            string targetWebappsDir = Path.Combine(targetDraletraDir, "webapps");
             int maxThreads = int.TryParse(GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", "12"), out int m) ? m : 12;
 
             isBuilding = true;
@@ -594,7 +593,7 @@ namespace JeusManager
                 // Assumes projectDir lies under webappsRoot. The path relative to the root, for
                 // example sales\order, is recreated under the target webapps folder.
                 string projectRelativePath = projectDir.Substring(webappsRoot.Length + 1);
-                string targetPrjDir = WinFormsPath.Combine(targetWebappsDir, projectRelativePath);
+                string targetPrjDir = Path.Combine(targetWebappsDir, projectRelativePath);
                 string domainName = new DirectoryInfo(projectDir).Parent?.Name ?? "common";
 
                 string[] files = Directory.GetFiles(projectDir, "*.*", SearchOption.AllDirectories);
@@ -605,7 +604,7 @@ namespace JeusManager
                     // paths must match the full paths returned by GetFiles.
                     if (smartSyncOnly && !modifiedSet.Contains(file)) continue;
                     if (file.Replace('/', '\\').Contains("\\.svn\\") || file.Replace('/', '\\').Contains("\\.git\\") || file.Replace('/', '\\').Contains("\\.vs\\")) continue;
-                    string fileNameLower = WinFormsPath.GetFileName(file).ToLower();
+                    string fileNameLower = Path.GetFileName(file).ToLower();
                     if (fileNameLower.EndsWith(".bak") || fileNameLower.EndsWith(".keep") || fileNameLower.EndsWith(".unloaded") || fileNameLower.Contains("사본_") || fileNameLower == "build.xml" || fileNameLower.EndsWith("$.html")) continue;
 
                     string rel = file.Substring(projectDir.Length + 1);
@@ -620,8 +619,8 @@ namespace JeusManager
                         // the same file name in one domain overwrite each other.
                         if (rel.Contains(@"src\conf\maps\") || rel.Contains("src/conf/maps/"))
                         {
-                            string mapsDir = WinFormsPath.Combine(targetDraletraDir, "maps", domainName);
-                            string targetMapFile = WinFormsPath.Combine(mapsDir, WinFormsPath.GetFileName(file));
+                            string mapsDir = Path.Combine(targetDraletraDir, "maps", domainName);
+                            string targetMapFile = Path.Combine(mapsDir, Path.GetFileName(file));
                             // The up-to-date check applies only to normal deploys. Force and smart
                             // modes always copy. A target counts as current when the source is not
                             // newer, so equal timestamps skip the copy.
@@ -637,10 +636,10 @@ namespace JeusManager
                         }
                     }
 
-                    string targetPath = WinFormsPath.Combine(targetPrjDir, rel);
+                    string targetPath = Path.Combine(targetPrjDir, rel);
                     if (!isForceBuild && !smartSyncOnly && File.Exists(targetPath) && File.GetLastWriteTime(file) <= File.GetLastWriteTime(targetPath)) continue;
 
-                    Directory.CreateDirectory(WinFormsPath.GetDirectoryName(targetPath)!);
+                    Directory.CreateDirectory(Path.GetDirectoryName(targetPath)!);
                     // Same order as for map files: back up, clear the attributes, then copy with
                     // overwrite.
                     if (File.Exists(targetPath)) { SmartRollbackManager.BackupBeforeOverwrite(targetPath, "UI"); File.SetAttributes(targetPath, FileAttributes.Normal); }
