@@ -439,7 +439,7 @@ namespace JeusManager
             string workDir = GlobalConfig.GetIniValue("WORK_DIR", @"D:\Project\GALLEVEX\jeus6.0\bin");
             string targetDraletraDir = Path.GetFullPath(Path.Combine(workDir, @"..\webhome\app_home\draletra"));
             string targetWebappsDir = Path.Combine(targetDraletraDir, "webapps");
-            int maxThreads = int.TryParse(GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", "12"), out int m) ? m : 12;
+            int maxThreads = int.TryParse(GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", "12"), out int parsedThreads) ? parsedThreads : 12;
 
             isBuilding = true;
             btnStartDeploy.Enabled = false;
@@ -536,9 +536,9 @@ namespace JeusManager
                 // closing log line, so both appear without waiting for the next 200 ms tick.
                 UiUpdateTimer_Tick(null, EventArgs.Empty);
 
-                int f = Volatile.Read(ref failCount);
-                int sc = Volatile.Read(ref successSyncCount);
-                int sk = Volatile.Read(ref successSkipCount);
+                int cFail = Volatile.Read(ref failCount);
+                int cSync = Volatile.Read(ref successSyncCount);
+                int cSkip = Volatile.Read(ref successSkipCount);
                 int total = Volatile.Read(ref globalTotalCount);
                 int currentUi = Volatile.Read(ref currentUiOrder);
 
@@ -547,10 +547,10 @@ namespace JeusManager
                 if (buildCts != null && buildCts.IsCancellationRequested) { lblProgressStatus.Text = $"🛑 강제 중지됨 ({currentUi}/{total})"; lblProgressStatus.ForeColor = Color.OrangeRed; }
                 else { if (prgBuild.Maximum == 100 && total > 0) { prgBuild.Value = 100; prgBuild.Value = 99; prgBuild.Value = 100; } lblProgressStatus.Text = $"100% ({total}/{total}) - ✅ 배포 완료"; lblProgressStatus.ForeColor = Color.MediumSeaGreen; }
 
-                lblStats.Text = $"동기화: {sc}건 | 스킵: {sk}건 | 실패: {f}건";
-                lblStats.ForeColor = f > 0 ? Color.OrangeRed : Color.DarkGreen;
+                lblStats.Text = $"동기화: {cSync}건 | 스킵: {cSkip}건 | 실패: {cFail}건";
+                lblStats.ForeColor = cFail > 0 ? Color.OrangeRed : Color.DarkGreen;
 
-                if (f > 0 && autoSyncWatcher != null && this.ParentForm is JeusSeverManagerForm mainForm) mainForm.ShowToastNotification("UI Auto-Sync 실패", $"화면 핫배포 중 {f}건의 오류 발생.", ToolTipIcon.Error);
+                if (cFail > 0 && autoSyncWatcher != null && this.ParentForm is JeusSeverManagerForm mainForm) mainForm.ShowToastNotification("UI Auto-Sync 실패", $"화면 핫배포 중 {cFail}건의 오류 발생.", ToolTipIcon.Error);
                 
                 EnqueueLog($"\n[엔진 종료] 총 소요 시간: {sw.Elapsed.TotalSeconds:F2}초");
                 UiUpdateTimer_Tick(null, EventArgs.Empty);
@@ -562,7 +562,7 @@ namespace JeusManager
                 // that a stop after completion is a no-op.
                 buildCts?.Dispose();
                 buildCts = null;
-                BuildHistoryManager.RecordBuildStat(f == 0);
+                BuildHistoryManager.RecordBuildStat(cFail == 0);
                 // Only the first project in the list is recorded as recent.
                 if (projectDirs.Count > 0) BuildHistoryManager.AddRecentProject("🖥️ UI 화면", projectDirs[0]);
             }
@@ -673,15 +673,15 @@ namespace JeusManager
             {
                 int currentUi = Volatile.Read(ref currentUiOrder);
                 int total = Volatile.Read(ref globalTotalCount);
-                int f = Volatile.Read(ref failCount);
+                int cFail = Volatile.Read(ref failCount);
                 // Percentage of finished projects, clamped to 0..100. With 7 of 20 done,
                 // (int)(0.35*100) gives 35. A zero total shows 0.
-                int pVal = total > 0 ? Math.Max(0, Math.Min(100, ((int)((double)currentUi / total * 100)))) : 0;
-                prgBuild.Value = pVal;
-                lblProgressStatus.Text = $"{pVal}% ({currentUi}/{total})";
+                int percent = total > 0 ? Math.Max(0, Math.Min(100, ((int)((double)currentUi / total * 100)))) : 0;
+                prgBuild.Value = percent;
+                lblProgressStatus.Text = $"{percent}% ({currentUi}/{total})";
                 lblProgressStatus.ForeColor = Color.FromArgb(0, 120, 215);
-                lblStats.Text = $"동기화: {successSyncCount}건 | 스킵: {successSkipCount}건 | 실패: {f}건";
-                lblStats.ForeColor = f > 0 ? Color.OrangeRed : Color.DarkGreen;
+                lblStats.Text = $"동기화: {successSyncCount}건 | 스킵: {successSkipCount}건 | 실패: {cFail}건";
+                lblStats.ForeColor = cFail > 0 ? Color.OrangeRed : Color.DarkGreen;
             }
         }
 
