@@ -371,8 +371,8 @@ namespace JeusManager
                 int count = 0;
                 try
                 {
-                    string[] arr = { "css", "images", "xtheme" };
-                    foreach (string dirName in arr)
+                    string[] baseDirNames = { "css", "images", "xtheme" };
+                    foreach (string dirName in baseDirNames)
                     {
                         string src = Path.Combine(webappsRoot, dirName);
                         if (!Directory.Exists(src)) continue;
@@ -394,11 +394,11 @@ namespace JeusManager
                     // Only top-level .xml and .xadl files of the webapps root are copied.
                     // Subfolders are not searched.
                     string[] xmls = Directory.GetFiles(webappsRoot, "*.xml").Concat(Directory.GetFiles(webappsRoot, "*.xadl")).ToArray();
-                    foreach (string x in xmls)
+                    foreach (string xmlFile in xmls)
                     {
-                        string target = Path.Combine(targetWebappsDir, Path.GetFileName(x));
+                        string target = Path.Combine(targetWebappsDir, Path.GetFileName(xmlFile));
                         if (File.Exists(target)) { SmartRollbackManager.BackupBeforeOverwrite(target, "UI"); File.SetAttributes(target, FileAttributes.Normal); }
-                        File.Copy(x, target, true);
+                        File.Copy(xmlFile, target, true);
                         count++;
                     }
 
