@@ -323,10 +323,9 @@ namespace JeusManager
             while (dir != null && dir.Parent != null && !dir.Parent.Name.Equals("webapps", StringComparison.OrdinalIgnoreCase)) { if (dir.Parent.Parent != null && dir.Parent.Parent.Name.Equals("webapps", StringComparison.OrdinalIgnoreCase)) break; dir = dir.Parent; }
             if (dir == null) return;
 
-            string prjPath = dir.FullName;
             // The set is keyed case-insensitively, so repeated events for the same project add it
             // once per batch.
-            _pendingSyncDirs[prjPath] = true;
+            _pendingSyncDirs[dir.FullName] = true;
             // Each qualifying event pushes the one-shot timer out to 1.5 s, so a burst of saves
             // collapses into one batch that fires 1.5 s after the last event.
             _syncDebounceTimer?.Change(1500, Timeout.Infinite);
@@ -418,8 +417,7 @@ namespace JeusManager
                 MessageBox.Show("배포할 UI 프로젝트를 체크해주세요.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            bool isForce = chkForceBuild.Checked;
-            ExecuteBuildPipeline(targets, isForce, false);
+            ExecuteBuildPipeline(targets, chkForceBuild.Checked, false);
         }
 
         private void btnSmartDeploy_Click(object sender, EventArgs e)
