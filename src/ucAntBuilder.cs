@@ -265,7 +265,7 @@ namespace JeusManager
 
             SaveIniSettings();
             // The INI value wins; if it does not parse, 12 threads are used.
-            int maxThreads = int.TryParse(GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", GlobalConfig.DEF_MAX_PARALLEL_THREADS), out int val) ? val : 12;
+            int maxThreads = int.TryParse(GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", GlobalConfig.DEF_MAX_PARALLEL_THREADS), out int parsedThreads) ? parsedThreads : 12;
 
             btnStartBuild.Enabled = false; btnStopBuild.Enabled = true;
             SetControlState(btnGenerateBuildPath, false);
@@ -409,10 +409,10 @@ namespace JeusManager
             string? javaHome = Environment.GetEnvironmentVariable("JAVA_HOME");
             if (!string.IsNullOrEmpty(javaHome))
             {
-                string cJava = Path.Combine(javaHome, "bin", "java.exe");
-                string tJar = Path.Combine(javaHome, "lib", "tools.jar");
-                if (File.Exists(cJava)) javaExe = cJava;
-                if (File.Exists(tJar)) toolsJar = tJar;
+                string jdkJavaExe = Path.Combine(javaHome, "bin", "java.exe");
+                string jdkToolsJar = Path.Combine(javaHome, "lib", "tools.jar");
+                if (File.Exists(jdkJavaExe)) javaExe = jdkJavaExe;
+                if (File.Exists(jdkToolsJar)) toolsJar = jdkToolsJar;
             }
 
             // Java is launched directly only when both the Ant launcher jar and the JDK tools.jar
