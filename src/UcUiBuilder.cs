@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using WinFormsPath = System.IO.Path;
 
 namespace JeusManager
 {
@@ -154,7 +153,7 @@ namespace JeusManager
             {
                 foreach (string d in Directory.GetDirectories(webappsDir))
                 {
-                    string dName = WinFormsPath.GetFileName(d);
+                    string dName = Path.GetFileName(d);
                     // Hidden folders and the shared css, images and xtheme folders are not listed
                     // as domains. The common deploy handles those three.
                     if (dName.StartsWith(".") || dName == "css" || dName == "images" || dName == "xtheme") continue;
@@ -162,7 +161,7 @@ namespace JeusManager
                     TreeNode groupNode = new TreeNode(dName) { Checked = false, Tag = d };
                     foreach (string sub in Directory.GetDirectories(d))
                     {
-                        string subName = WinFormsPath.GetFileName(sub);
+                        string subName = Path.GetFileName(sub);
                         // The filter matches either the project name or its domain name, so typing
                         // a domain shows all of its projects.
                         if (string.IsNullOrEmpty(filter) || subName.ToLower().Contains(filter) || dName.ToLower().Contains(filter))
@@ -307,12 +306,12 @@ namespace JeusManager
 
         private void AutoSyncWatcher_Trigger(object? sender, FileSystemEventArgs e)
         {
-            string ext = WinFormsPath.GetExtension(e.FullPath).ToLower();
+            string ext = Path.GetExtension(e.FullPath).ToLower();
             if (ext != ".xfdl" && ext != ".js" && ext != ".xjs" && ext != ".jsp" && ext != ".css" && ext != ".xml" && ext != ".xadl") return;
 
             // Only these resource extensions start a sync; any other file change under the watched
             // tree is ignored.
-            DirectoryInfo? dir = new DirectoryInfo(WinFormsPath.GetDirectoryName(e.FullPath)!);
+            DirectoryInfo? dir = new DirectoryInfo(Path.GetDirectoryName(e.FullPath)!);
             // A file directly in the webapps folder belongs to no project: the common resource
             // deploy, which copies the root's .xml and .xadl files, carries it over.
             if (dir.Name.Equals("webapps", StringComparison.OrdinalIgnoreCase)) { this.BeginInvoke(new Action(() => { if (btnDeployBase.Enabled) btnDeployBase_Click(btnDeployBase, EventArgs.Empty); })); return; }
@@ -324,10 +323,9 @@ namespace JeusManager
             while (dir != null && dir.Parent != null && !dir.Parent.Name.Equals("webapps", StringComparison.OrdinalIgnoreCase)) { if (dir.Parent.Parent != null && dir.Parent.Parent.Name.Equals("webapps", StringComparison.OrdinalIgnoreCase)) break; dir = dir.Parent; }
             if (dir == null) return;
 
-            string prjPath = dir.FullName;
             // The set is keyed case-insensitively, so repeated events for the same project add it
             // once per batch.
-            _pendingSyncDirs[prjPath] = true;
+            _pendingSyncDirs[dir.FullName] = true;
             // Each qualifying event pushes the one-shot timer out to 1.5 s, so a burst of saves
             // collapses into one batch that fires 1.5 s after the last event.
             _syncDebounceTimer?.Change(1500, Timeout.Infinite);
@@ -358,8 +356,8 @@ namespace JeusManager
         {
             string webappsRoot = GlobalConfig.GetIniValue("WEBAPPS_PATH", @"D:\REPOSITORY\miletec\webapps");
             string workDir = GlobalConfig.GetIniValue("WORK_DIR", @"D:\Project\GALLEVEX\jeus6.0\bin");
-            string targetDraletraDir = WinFormsPath.GetFullPath(WinFormsPath.Combine(workDir, @"..\webhome\app_home\draletra"));
-            string targetWebappsDir = WinFormsPath.Combine(targetDraletraDir, "webapps");
+            string targetDraletraDir = Path.GetFullPath(Path.Combine(workDir, @"..\webhome\app_home\draletra"));
+            string targetWebappsDir = Path.Combine(targetDraletraDir, "webapps");
 
             btnDeployBase.Enabled = false;
             monacoLog.Clear();
@@ -372,10 +370,10 @@ namespace JeusManager
                 int count = 0;
                 try
                 {
-                    string[] arr = { "css", "images", "xtheme" };
-                    foreach (string dirName in arr)
+                    string[] baseDirNames = { "css", "images", "xtheme" };
+                    foreach (string dirName in baseDirNames)
                     {
-                        string src = WinFormsPath.Combine(webappsRoot, dirName);
+                        string src = Path.Combine(webappsRoot, dirName);
                         if (!Directory.Exists(src)) continue;
                         string[] files = Directory.GetFiles(src, "*.*", SearchOption.AllDirectories);
                         foreach (string file in files)
@@ -384,8 +382,8 @@ namespace JeusManager
                             // Relative paths keep the css, images or xtheme prefix, so the target
                             // mirrors webappsRoot\css\... under the target webapps folder.
                             string rel = file.Substring(webappsRoot.Length + 1);
-                            string target = WinFormsPath.Combine(targetWebappsDir, rel);
-                            Directory.CreateDirectory(WinFormsPath.GetDirectoryName(target)!);
+                            string target = Path.Combine(targetWebappsDir, rel);
+                            Directory.CreateDirectory(Path.GetDirectoryName(target)!);
                             if (File.Exists(target)) { SmartRollbackManager.BackupBeforeOverwrite(target, "UI"); File.SetAttributes(target, FileAttributes.Normal); }
                             File.Copy(file, target, true);
                             count++;
@@ -395,11 +393,11 @@ namespace JeusManager
                     // Only top-level .xml and .xadl files of the webapps root are copied.
                     // Subfolders are not searched.
                     string[] xmls = Directory.GetFiles(webappsRoot, "*.xml").Concat(Directory.GetFiles(webappsRoot, "*.xadl")).ToArray();
-                    foreach (string x in xmls)
+                    foreach (string xmlFile in xmls)
                     {
-                        string target = WinFormsPath.Combine(targetWebappsDir, WinFormsPath.GetFileName(x));
+                        string target = Path.Combine(targetWebappsDir, Path.GetFileName(xmlFile));
                         if (File.Exists(target)) { SmartRollbackManager.BackupBeforeOverwrite(target, "UI"); File.SetAttributes(target, FileAttributes.Normal); }
-                        File.Copy(x, target, true);
+                        File.Copy(xmlFile, target, true);
                         count++;
                     }
 
@@ -419,8 +417,7 @@ namespace JeusManager
                 MessageBox.Show("배포할 UI 프로젝트를 체크해주세요.", "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            bool isForce = chkForceBuild.Checked;
-            ExecuteBuildPipeline(targets, isForce, false);
+            ExecuteBuildPipeline(targets, chkForceBuild.Checked, false);
         }
 
         private void btnSmartDeploy_Click(object sender, EventArgs e)
@@ -438,9 +435,9 @@ namespace JeusManager
         {
             string webappsRoot = GlobalConfig.GetIniValue("WEBAPPS_PATH", @"D:\REPOSITORY\miletec\webapps");
             string workDir = GlobalConfig.GetIniValue("WORK_DIR", @"D:\Project\GALLEVEX\jeus6.0\bin");
-            string targetDraletraDir = WinFormsPath.GetFullPath(WinFormsPath.Combine(workDir, @"..\webhome\app_home\draletra"));
-            string targetWebappsDir = WinFormsPath.Combine(targetDraletraDir, "webapps");
-            int maxThreads = int.TryParse(GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", "12"), out int m) ? m : 12;
+            string targetDraletraDir = Path.GetFullPath(Path.Combine(workDir, @"..\webhome\app_home\draletra"));
+            string targetWebappsDir = Path.Combine(targetDraletraDir, "webapps");
+            int maxThreads = int.TryParse(GlobalConfig.GetIniValue("MAX_PARALLEL_THREADS", "12"), out int parsedThreads) ? parsedThreads : 12;
 
             isBuilding = true;
             btnStartDeploy.Enabled = false;
@@ -537,9 +534,9 @@ namespace JeusManager
                 // closing log line, so both appear without waiting for the next 200 ms tick.
                 UiUpdateTimer_Tick(null, EventArgs.Empty);
 
-                int f = Volatile.Read(ref failCount);
-                int sc = Volatile.Read(ref successSyncCount);
-                int sk = Volatile.Read(ref successSkipCount);
+                int cFail = Volatile.Read(ref failCount);
+                int cSync = Volatile.Read(ref successSyncCount);
+                int cSkip = Volatile.Read(ref successSkipCount);
                 int total = Volatile.Read(ref globalTotalCount);
                 int currentUi = Volatile.Read(ref currentUiOrder);
 
@@ -548,10 +545,10 @@ namespace JeusManager
                 if (buildCts != null && buildCts.IsCancellationRequested) { lblProgressStatus.Text = $"🛑 강제 중지됨 ({currentUi}/{total})"; lblProgressStatus.ForeColor = Color.OrangeRed; }
                 else { if (prgBuild.Maximum == 100 && total > 0) { prgBuild.Value = 100; prgBuild.Value = 99; prgBuild.Value = 100; } lblProgressStatus.Text = $"100% ({total}/{total}) - ✅ 배포 완료"; lblProgressStatus.ForeColor = Color.MediumSeaGreen; }
 
-                lblStats.Text = $"동기화: {sc}건 | 스킵: {sk}건 | 실패: {f}건";
-                lblStats.ForeColor = f > 0 ? Color.OrangeRed : Color.DarkGreen;
+                lblStats.Text = $"동기화: {cSync}건 | 스킵: {cSkip}건 | 실패: {cFail}건";
+                lblStats.ForeColor = cFail > 0 ? Color.OrangeRed : Color.DarkGreen;
 
-                if (f > 0 && autoSyncWatcher != null && this.ParentForm is JeusSeverManagerForm mainForm) mainForm.ShowToastNotification("UI Auto-Sync 실패", $"화면 핫배포 중 {f}건의 오류 발생.", ToolTipIcon.Error);
+                if (cFail > 0 && autoSyncWatcher != null && this.ParentForm is JeusSeverManagerForm mainForm) mainForm.ShowToastNotification("UI Auto-Sync 실패", $"화면 핫배포 중 {cFail}건의 오류 발생.", ToolTipIcon.Error);
                 
                 EnqueueLog($"\n[엔진 종료] 총 소요 시간: {sw.Elapsed.TotalSeconds:F2}초");
                 UiUpdateTimer_Tick(null, EventArgs.Empty);
@@ -563,7 +560,7 @@ namespace JeusManager
                 // that a stop after completion is a no-op.
                 buildCts?.Dispose();
                 buildCts = null;
-                BuildHistoryManager.RecordBuildStat(f == 0);
+                BuildHistoryManager.RecordBuildStat(cFail == 0);
                 // Only the first project in the list is recorded as recent.
                 if (projectDirs.Count > 0) BuildHistoryManager.AddRecentProject("🖥️ UI 화면", projectDirs[0]);
             }
@@ -594,7 +591,7 @@ namespace JeusManager
                 // Assumes projectDir lies under webappsRoot. The path relative to the root, for
                 // example sales\order, is recreated under the target webapps folder.
                 string projectRelativePath = projectDir.Substring(webappsRoot.Length + 1);
-                string targetPrjDir = WinFormsPath.Combine(targetWebappsDir, projectRelativePath);
+                string targetPrjDir = Path.Combine(targetWebappsDir, projectRelativePath);
                 string domainName = new DirectoryInfo(projectDir).Parent?.Name ?? "common";
 
                 string[] files = Directory.GetFiles(projectDir, "*.*", SearchOption.AllDirectories);
@@ -605,7 +602,7 @@ namespace JeusManager
                     // paths must match the full paths returned by GetFiles.
                     if (smartSyncOnly && !modifiedSet.Contains(file)) continue;
                     if (file.Replace('/', '\\').Contains("\\.svn\\") || file.Replace('/', '\\').Contains("\\.git\\") || file.Replace('/', '\\').Contains("\\.vs\\")) continue;
-                    string fileNameLower = WinFormsPath.GetFileName(file).ToLower();
+                    string fileNameLower = Path.GetFileName(file).ToLower();
                     if (fileNameLower.EndsWith(".bak") || fileNameLower.EndsWith(".keep") || fileNameLower.EndsWith(".unloaded") || fileNameLower.Contains("사본_") || fileNameLower == "build.xml" || fileNameLower.EndsWith("$.html")) continue;
 
                     string rel = file.Substring(projectDir.Length + 1);
@@ -620,8 +617,8 @@ namespace JeusManager
                         // the same file name in one domain overwrite each other.
                         if (rel.Contains(@"src\conf\maps\") || rel.Contains("src/conf/maps/"))
                         {
-                            string mapsDir = WinFormsPath.Combine(targetDraletraDir, "maps", domainName);
-                            string targetMapFile = WinFormsPath.Combine(mapsDir, WinFormsPath.GetFileName(file));
+                            string mapsDir = Path.Combine(targetDraletraDir, "maps", domainName);
+                            string targetMapFile = Path.Combine(mapsDir, Path.GetFileName(file));
                             // The up-to-date check applies only to normal deploys. Force and smart
                             // modes always copy. A target counts as current when the source is not
                             // newer, so equal timestamps skip the copy.
@@ -637,10 +634,10 @@ namespace JeusManager
                         }
                     }
 
-                    string targetPath = WinFormsPath.Combine(targetPrjDir, rel);
+                    string targetPath = Path.Combine(targetPrjDir, rel);
                     if (!isForceBuild && !smartSyncOnly && File.Exists(targetPath) && File.GetLastWriteTime(file) <= File.GetLastWriteTime(targetPath)) continue;
 
-                    Directory.CreateDirectory(WinFormsPath.GetDirectoryName(targetPath)!);
+                    Directory.CreateDirectory(Path.GetDirectoryName(targetPath)!);
                     // Same order as for map files: back up, clear the attributes, then copy with
                     // overwrite.
                     if (File.Exists(targetPath)) { SmartRollbackManager.BackupBeforeOverwrite(targetPath, "UI"); File.SetAttributes(targetPath, FileAttributes.Normal); }
@@ -674,15 +671,15 @@ namespace JeusManager
             {
                 int currentUi = Volatile.Read(ref currentUiOrder);
                 int total = Volatile.Read(ref globalTotalCount);
-                int f = Volatile.Read(ref failCount);
+                int cFail = Volatile.Read(ref failCount);
                 // Percentage of finished projects, clamped to 0..100. With 7 of 20 done,
                 // (int)(0.35*100) gives 35. A zero total shows 0.
-                int pVal = total > 0 ? Math.Max(0, Math.Min(100, ((int)((double)currentUi / total * 100)))) : 0;
-                prgBuild.Value = pVal;
-                lblProgressStatus.Text = $"{pVal}% ({currentUi}/{total})";
+                int percent = total > 0 ? Math.Max(0, Math.Min(100, ((int)((double)currentUi / total * 100)))) : 0;
+                prgBuild.Value = percent;
+                lblProgressStatus.Text = $"{percent}% ({currentUi}/{total})";
                 lblProgressStatus.ForeColor = Color.FromArgb(0, 120, 215);
-                lblStats.Text = $"동기화: {successSyncCount}건 | 스킵: {successSkipCount}건 | 실패: {f}건";
-                lblStats.ForeColor = f > 0 ? Color.OrangeRed : Color.DarkGreen;
+                lblStats.Text = $"동기화: {successSyncCount}건 | 스킵: {successSkipCount}건 | 실패: {cFail}건";
+                lblStats.ForeColor = cFail > 0 ? Color.OrangeRed : Color.DarkGreen;
             }
         }
 
