@@ -225,7 +225,7 @@ namespace JeusManager
         /// </summary>
         private void SearchInFiles(string targetDirectory, string keyword, ConcurrentQueue<SearchResult> queue)
         {
-            // PRD 지시 발췌 1: 대상 확장자(.xfdl/.xjs/.xml)만 스캔
+            // 대상 확장자(.xfdl/.xjs/.xml)만 스캔
             HashSet<string> validExtensions = new HashSet<string>() { ".xfdl", ".xjs", ".xml" };
 
             // Enumeration is lazy, and the extension is compared in lower case, so ".XJS" also
@@ -262,7 +262,7 @@ namespace JeusManager
 
             var pOptions = new ParallelOptions { MaxDegreeOfParallelism = maxThreads };
 
-            // PRD 지시 발췌 2: I/O 한계를 극복하도록 수백 개 파일 격벽 스캔
+            // I/O 한계를 극복하도록 수백 개 파일 격벽 스캔
             Parallel.ForEach(files, pOptions, (file) =>
             {
                 try
@@ -278,7 +278,7 @@ namespace JeusManager
                     {
                         string line = lines[i];
 
-                        // PRD 지시 발췌 3: 주석문만 포함된 행 스킵
+                        // 주석문만 포함된 행 스킵
                         string trimmed = line.TrimStart();
                         // Lines whose trimmed text starts with any of these markers are never
                         // searched. That includes any line that begins with '*'.
@@ -300,7 +300,7 @@ namespace JeusManager
                                 scriptStartIndex = i;
                         }
 
-                        // PRD 지시 발췌 4: Regex 또는 대소문자 구분 없는 전역 문자열 매칭
+                        // Regex 또는 대소문자 구분 없는 전역 문자열 매칭
                         bool isMatch = false;
                         if (defOnly || useRegex)
                         {
@@ -341,7 +341,7 @@ namespace JeusManager
         }
 
         // ==========================================================
-        // 2. 우측 미리보기 Monaco 에디터 연결 및 코드 함수 전체 블록 구동 (PRD 지시 발췌 5)
+        // 2. 우측 미리보기 Monaco 에디터 연결 및 코드 함수 전체 블록 구동
         // ==========================================================
         private async void dgvResults_SelectionChanged(object sender, EventArgs e)
         {
