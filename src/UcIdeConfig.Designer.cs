@@ -117,7 +117,7 @@ namespace JeusManager
             this.pnlChangeDev.TabIndex = 3;
 
             // ==========================================
-            // 📦 [2-1] grpChangeDev (액션 패널 - 아래쪽)
+            // 📦 grpChangeDev (액션 패널 - 아래쪽)
             // ==========================================
             this.grpChangeDev.BackColor = System.Drawing.Color.FromArgb(248, 250, 252);
             this.grpChangeDev.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -280,7 +280,7 @@ namespace JeusManager
             this.pnlSpacer1.TabIndex = 2;
 
             // ==========================================
-            // 📦 [2-3] grpConfig (설정 패널 - 위쪽)
+            // 📦 grpConfig (설정 패널 - 위쪽)
             // ==========================================
             this.grpConfig.BackColor = System.Drawing.Color.FromArgb(248, 250, 252);
             this.grpConfig.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -390,7 +390,7 @@ namespace JeusManager
             this.label3.Text = "예) D:\\REPOSITORY\\stc_emr\\shared";
 
             // ==========================================
-            // 📦 [3] pnlLogWrapper 로그 뷰어 제어기
+            // 📦 pnlLogWrapper 로그 뷰어 제어기
             // ==========================================
             this.pnlLogWrapper.BackColor = System.Drawing.Color.FromArgb(248, 250, 252);
             this.pnlLogWrapper.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
