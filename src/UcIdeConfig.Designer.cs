@@ -14,11 +14,11 @@ namespace JeusManager
         private System.Windows.Forms.Label lblDevComponents;
         private System.Windows.Forms.TextBox txtDevComponents;
         private System.Windows.Forms.Button btnBrowseDevComponents;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblDevComponentsExample;
         private System.Windows.Forms.Label lblLibraryPath;
         private System.Windows.Forms.TextBox txtLibraryPath;
         private System.Windows.Forms.Button btnBrowseLibraryPath;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblLibraryPathExample;
 
         private System.Windows.Forms.Panel pnlSpacer1;
 
@@ -80,11 +80,11 @@ namespace JeusManager
             this.lblDevComponents = new System.Windows.Forms.Label();
             this.txtDevComponents = new System.Windows.Forms.TextBox();
             this.btnBrowseDevComponents = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblDevComponentsExample = new System.Windows.Forms.Label();
             this.lblLibraryPath = new System.Windows.Forms.Label();
             this.txtLibraryPath = new System.Windows.Forms.TextBox();
             this.btnBrowseLibraryPath = new System.Windows.Forms.Button();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblLibraryPathExample = new System.Windows.Forms.Label();
 
             this.pnlLogWrapper = new System.Windows.Forms.Panel();
             this.monacoChangeDevLog = new JeusManager.MonacoEditorView();
@@ -289,11 +289,11 @@ namespace JeusManager
             this.grpConfig.Controls.Add(this.lblDevComponents);
             this.grpConfig.Controls.Add(this.txtDevComponents);
             this.grpConfig.Controls.Add(this.btnBrowseDevComponents);
-            this.grpConfig.Controls.Add(this.label2);
+            this.grpConfig.Controls.Add(this.lblDevComponentsExample);
             this.grpConfig.Controls.Add(this.lblLibraryPath);
             this.grpConfig.Controls.Add(this.txtLibraryPath);
             this.grpConfig.Controls.Add(this.btnBrowseLibraryPath);
-            this.grpConfig.Controls.Add(this.label3);
+            this.grpConfig.Controls.Add(this.lblLibraryPathExample);
             this.grpConfig.Dock = System.Windows.Forms.DockStyle.Top;
             this.grpConfig.Location = new System.Drawing.Point(0, 0);
             this.grpConfig.Name = "grpConfig";
@@ -344,13 +344,13 @@ namespace JeusManager
             this.btnBrowseDevComponents.UseVisualStyleBackColor = false;
             this.btnBrowseDevComponents.Click += new System.EventHandler(this.btnBrowseDevComponents_Click);
 
-            this.label2.AutoSize = true;
-            this.label2.ForeColor = System.Drawing.Color.Gray;
-            this.label2.Location = new System.Drawing.Point(580, 48);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(242, 15);
-            this.label2.TabIndex = 4;
-            this.label2.Text = "예) D:\\REPOSITORY\\stc_emr\\components";
+            this.lblDevComponentsExample.AutoSize = true;
+            this.lblDevComponentsExample.ForeColor = System.Drawing.Color.Gray;
+            this.lblDevComponentsExample.Location = new System.Drawing.Point(580, 48);
+            this.lblDevComponentsExample.Name = "lblDevComponentsExample";
+            this.lblDevComponentsExample.Size = new System.Drawing.Size(242, 15);
+            this.lblDevComponentsExample.TabIndex = 4;
+            this.lblDevComponentsExample.Text = "예) D:\\REPOSITORY\\stc_emr\\components";
 
             this.lblLibraryPath.AutoSize = true;
             this.lblLibraryPath.Font = new System.Drawing.Font("맑은 고딕", 9.5F, System.Drawing.FontStyle.Bold);
@@ -381,13 +381,13 @@ namespace JeusManager
             this.btnBrowseLibraryPath.UseVisualStyleBackColor = false;
             this.btnBrowseLibraryPath.Click += new System.EventHandler(this.btnBrowseLibraryPath_Click);
 
-            this.label3.AutoSize = true;
-            this.label3.ForeColor = System.Drawing.Color.Gray;
-            this.label3.Location = new System.Drawing.Point(580, 83);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(210, 15);
-            this.label3.TabIndex = 0;
-            this.label3.Text = "예) D:\\REPOSITORY\\stc_emr\\shared";
+            this.lblLibraryPathExample.AutoSize = true;
+            this.lblLibraryPathExample.ForeColor = System.Drawing.Color.Gray;
+            this.lblLibraryPathExample.Location = new System.Drawing.Point(580, 83);
+            this.lblLibraryPathExample.Name = "lblLibraryPathExample";
+            this.lblLibraryPathExample.Size = new System.Drawing.Size(210, 15);
+            this.lblLibraryPathExample.TabIndex = 0;
+            this.lblLibraryPathExample.Text = "예) D:\\REPOSITORY\\stc_emr\\shared";
 
             // ==========================================
             // 📦 pnlLogWrapper 로그 뷰어 제어기
