@@ -550,8 +550,7 @@ namespace JeusManager
             {
                 // History entries are separated by '|' and empty pieces are discarded. The first
                 // entry is selected, which then triggers a state check through TextChanged.
-                var arr = historyStr.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-                cmbSubPath.Items.AddRange(arr);
+                cmbSubPath.Items.AddRange(historyStr.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries));
             }
             if (cmbSubPath.Items.Count > 0) cmbSubPath.SelectedIndex = 0;
             DetectIdeState();
