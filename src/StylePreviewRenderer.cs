@@ -114,11 +114,11 @@ namespace JeusManager
                     // This is a 14px strip just above the bottom edge for the file name. The
                     // format uses NoWrap and an ellipsis, so long names are cut instead of
                     // wrapped.
-                    var tubRect = new Rectangle(stageRect.X + 4, stageRect.Bottom - 16, stageRect.Width - 8, 14);
+                    var nameRect = new Rectangle(stageRect.X + 4, stageRect.Bottom - 16, stageRect.Width - 8, 14);
                     using var warnFont = new Font("Consolas", 7.2f, FontStyle.Regular);
                     using var warnBrush = new SolidBrush(Color.FromArgb(200, 185, 28, 28));
                     using var warnFormat = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap };
-                    g.DrawString($"X {shortName}", warnFont, warnBrush, tubRect, warnFormat);
+                    g.DrawString($"X {shortName}", warnFont, warnBrush, nameRect, warnFormat);
                 }
             }
             finally
