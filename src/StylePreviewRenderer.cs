@@ -370,18 +370,17 @@ namespace JeusManager
 
             // Edit 영역에 배경이 없고 컨테이너 배경과 Edit 글자색이 모두 어두우면 컨테이너의 글자색을 사용
             var containerBg = ParseFirstColor(bag.Get("background"));
-            // Despite its name, this holds the edit text colour, not its background.
-            var editBg = ParseFirstColor(editBag.Get("color"));
+            var editTextColor = ParseFirstColor(editBag.Get("color"));
             string? ebg = editBag.Get("background");
 
-            if (containerBg.HasValue && editBg.HasValue && (string.IsNullOrEmpty(ebg) || ebg.Equals("transparent", StringComparison.OrdinalIgnoreCase)))
+            if (containerBg.HasValue && editTextColor.HasValue && (string.IsNullOrEmpty(ebg) || ebg.Equals("transparent", StringComparison.OrdinalIgnoreCase)))
             {
-                double c1Lum = (0.299 * containerBg.Value.R) + (0.587 * containerBg.Value.G) + (0.114 * containerBg.Value.B);
-                double c2Lum = (0.299 * editBg.Value.R) + (0.587 * editBg.Value.G) + (0.114 * editBg.Value.B);
+                double containerLum = (0.299 * containerBg.Value.R) + (0.587 * containerBg.Value.G) + (0.114 * containerBg.Value.B);
+                double editTextLum = (0.299 * editTextColor.Value.R) + (0.587 * editTextColor.Value.G) + (0.114 * editTextColor.Value.B);
                 // Both luminances below 100 on the 0–255 scale would put dark text on a dark
                 // container, e.g. #202020 text on #303030. In that case the container colour
                 // replaces it.
-                if (c1Lum < 100 && c2Lum < 100)
+                if (containerLum < 100 && editTextLum < 100)
                 {
                     string? pCol = bag.Get("color");
                     if (pCol != null) combinedBag.Set("color", pCol);
