@@ -1111,17 +1111,17 @@ namespace JeusManager
             // Three-digit shorthand is doubled per digit, e.g. #abc becomes aabbcc.
             if (hex.Length == 3) hex = $"{hex[0]}{hex[0]}{hex[1]}{hex[1]}{hex[2]}{hex[2]}";
 
-            if (hex.Length == 6 && int.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out int val))
+            if (hex.Length == 6 && int.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out int rgb))
             {
-                color = Color.FromArgb(255, (val >> 16) & 0xFF, (val >> 8) & 0xFF, val & 0xFF);
+                color = Color.FromArgb(255, (rgb >> 16) & 0xFF, (rgb >> 8) & 0xFF, rgb & 0xFF);
                 return true;
             }
             // Eight digits are read as RRGGBBAA with alpha last, e.g. #FF000080 is red at alpha
             // 128.
-            if (hex.Length == 8 && uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out uint val2))
+            if (hex.Length == 8 && uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out uint rgba))
             {
-                int r = (int)((val2 >> 24) & 0xFF), g2 = (int)((val2 >> 16) & 0xFF), b2 = (int)((val2 >> 8) & 0xFF), a = (int)(val2 & 0xFF);
-                color = Color.FromArgb(a, r, g2, b2);
+                int r = (int)((rgba >> 24) & 0xFF), g = (int)((rgba >> 16) & 0xFF), b = (int)((rgba >> 8) & 0xFF), a = (int)(rgba & 0xFF);
+                color = Color.FromArgb(a, r, g, b);
                 return true;
             }
             return false;
