@@ -288,14 +288,14 @@ namespace JeusManager
                 // 하위 제어 파싱을 건너뛰고 첫 토큰과 마지막 토큰의 컴포넌트명을 결합한 단일 컴포넌트로 처리합니다.
                 if (!RxClassToken.IsMatch(parts[0]))
                 {
-                    var prSearch = RxClassToken.Match(lastPart);
-                    if (!prSearch.Success) return false; // 클래스 식별자조차 없는 선언문은 파싱 건너뜀
+                    var lastClassSearch = RxClassToken.Match(lastPart);
+                    if (!lastClassSearch.Success) return false; // 클래스 식별자조차 없는 선언문은 파싱 건너뜀
 
-                    string pComp = ExtractComponentName(parts[0]);
-                    string lComp = ExtractComponentName(lastPart);
-                    componentType = string.IsNullOrEmpty(lComp) ? pComp : pComp + lComp;
+                    string firstComp = ExtractComponentName(parts[0]);
+                    string lastComp = ExtractComponentName(lastPart);
+                    componentType = string.IsNullOrEmpty(lastComp) ? firstComp : firstComp + lastComp;
 
-                    className = prSearch.Groups["cls"].Value;
+                    className = lastClassSearch.Groups["cls"].Value;
                     subControl = null;
                     return !string.IsNullOrEmpty(componentType) && !string.IsNullOrEmpty(className);
                 }
@@ -318,11 +318,11 @@ namespace JeusManager
             else
             {
                 // 부모 뼈대 없이 자체 선언
-                var pr = RxClassToken.Match(lastPart);
-                if (!pr.Success) return false;
+                var classSearch = RxClassToken.Match(lastPart);
+                if (!classSearch.Success) return false;
 
                 componentType = ExtractComponentName(lastPart);
-                className = pr.Groups["cls"].Value;
+                className = classSearch.Groups["cls"].Value;
                 subControl = null;
             }
 
