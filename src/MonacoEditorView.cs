@@ -28,7 +28,7 @@ namespace JeusManager
         private MonacoLineNumbers _lineNumbers = MonacoLineNumbers.on;
         private bool _scrollBeyondLastLine = false;
 
-        // 미니맵 관련 속성 추가
+        // 미니맵 관련 속성
         private bool _minimapEnabled = true;
         private int _minimapMaxColumn = 50;
         private double _minimapScale = 0.75;
@@ -229,7 +229,7 @@ namespace JeusManager
                 return;
             }
 
-            // 3. ✅ DOM 전체 갈아엎기 방식(InnerText) 대신 Monaco 엔진의 텍스트 스트리밍(appendContent)을 호출합니다.
+            // 3. DOM 전체 갈아엎기 방식(InnerText) 대신 Monaco 엔진의 텍스트 스트리밍(appendContent)을 호출합니다.
             string safeStr = text + Environment.NewLine;
             var base64String = Convert.ToBase64String(Encoding.UTF8.GetBytes(safeStr));
             _webView.CoreWebView2.ExecuteScriptAsync($"appendContent('{base64String}', {autoScroll.ToString().ToLower()});");
@@ -244,7 +244,7 @@ namespace JeusManager
                 return;
             }
 
-            // ✅ 백그라운드 대기 로그 버퍼 초기화 (지우기 버튼 오동작 방지)
+            // 백그라운드 대기 로그 버퍼 초기화 (지우기 버튼 오동작 방지)
             _pendingLogBuffer.Clear();
             EditorText = "";
         }
