@@ -520,13 +520,13 @@ namespace JeusManager
                         
                         var op = {{ range: range, text: str, forceMoveMarkers: true }};
                         
-                        // 🚀 [핵심 방어] ReadOnly 상태일 경우 executeEdits가 차단되므로 찰나의 순간에만 잠금 해제
+                        // ReadOnly 상태일 경우 executeEdits가 차단되므로 찰나의 순간에만 잠금 해제
                         var readOnlyState = editor.getOption(monaco.editor.EditorOption.readOnly);
                         if (readOnlyState) editor.updateOptions({{ readOnly: false }});
                         
                         editor.executeEdits('logger', [op]);
                         
-                        // 🚀 텍스트 삽입 후 다시 ReadOnly 원래 상태로 즉시 복구
+                        // 텍스트 삽입 후 다시 ReadOnly 원래 상태로 즉시 복구
                         if (readOnlyState) editor.updateOptions({{ readOnly: true }});
                         
                         if (autoScroll) {{
