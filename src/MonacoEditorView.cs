@@ -230,8 +230,7 @@ namespace JeusManager
             }
 
             // 3. DOM 전체 갈아엎기 방식(InnerText) 대신 Monaco 엔진의 텍스트 스트리밍(appendContent)을 호출합니다.
-            string safeStr = text + Environment.NewLine;
-            var base64String = Convert.ToBase64String(Encoding.UTF8.GetBytes(safeStr));
+            var base64String = Convert.ToBase64String(Encoding.UTF8.GetBytes(text + Environment.NewLine));
             _webView.CoreWebView2.ExecuteScriptAsync($"appendContent('{base64String}', {autoScroll.ToString().ToLower()});");
         }
 
@@ -426,8 +425,7 @@ namespace JeusManager
                 _webView.NavigationCompleted -= WebView_NavigationCompleted;
                 _webView.NavigationCompleted += WebView_NavigationCompleted;
 
-                string htmlTemplate = BuildHtmlTemplate();
-                _webView.NavigateToString(htmlTemplate);
+                _webView.NavigateToString(BuildHtmlTemplate());
             }
             catch (Exception)
             {
@@ -441,7 +439,6 @@ namespace JeusManager
             string themeName = _theme.ToString().Replace("_", "-");
             string monacoLang = GetMonacoLanguageCode(_language);
             string wordWrapOption = _wordWrap ? "on" : "off";
-            string minimapConfig = MinimapConfig;
 
             return $@"
             <!DOCTYPE html>
@@ -468,7 +465,7 @@ namespace JeusManager
                             language: '{monacoLang}',
                             theme: '{themeName}',
                             automaticLayout: true,
-                            minimap: {minimapConfig},
+                            minimap: {MinimapConfig},
                             scrollBeyondLastLine: {_scrollBeyondLastLine.ToString().ToLower()},
                             wordWrap: '{wordWrapOption}',
                             readOnly: {_isReadOnly.ToString().ToLower()},
