@@ -28,7 +28,7 @@ namespace JeusManager
         private MonacoLineNumbers _lineNumbers = MonacoLineNumbers.on;
         private bool _scrollBeyondLastLine = false;
 
-        // 미니맵 관련 속성 추가
+        // 미니맵 관련 속성
         private bool _minimapEnabled = true;
         private int _minimapMaxColumn = 50;
         private double _minimapScale = 0.75;
@@ -229,9 +229,8 @@ namespace JeusManager
                 return;
             }
 
-            // 3. ✅ DOM 전체 갈아엎기 방식(InnerText) 대신 Monaco 엔진의 텍스트 스트리밍(appendContent)을 호출합니다.
-            string safeStr = text + Environment.NewLine;
-            var base64String = Convert.ToBase64String(Encoding.UTF8.GetBytes(safeStr));
+            // 3. DOM 전체 갈아엎기 방식(InnerText) 대신 Monaco 엔진의 텍스트 스트리밍(appendContent)을 호출합니다.
+            var base64String = Convert.ToBase64String(Encoding.UTF8.GetBytes(text + Environment.NewLine));
             _webView.CoreWebView2.ExecuteScriptAsync($"appendContent('{base64String}', {autoScroll.ToString().ToLower()});");
         }
 
@@ -244,7 +243,7 @@ namespace JeusManager
                 return;
             }
 
-            // ✅ 백그라운드 대기 로그 버퍼 초기화 (지우기 버튼 오동작 방지)
+            // 백그라운드 대기 로그 버퍼 초기화 (지우기 버튼 오동작 방지)
             _pendingLogBuffer.Clear();
             EditorText = "";
         }
@@ -426,8 +425,7 @@ namespace JeusManager
                 _webView.NavigationCompleted -= WebView_NavigationCompleted;
                 _webView.NavigationCompleted += WebView_NavigationCompleted;
 
-                string htmlTemplate = BuildHtmlTemplate();
-                _webView.NavigateToString(htmlTemplate);
+                _webView.NavigateToString(BuildHtmlTemplate());
             }
             catch (Exception)
             {
@@ -441,7 +439,6 @@ namespace JeusManager
             string themeName = _theme.ToString().Replace("_", "-");
             string monacoLang = GetMonacoLanguageCode(_language);
             string wordWrapOption = _wordWrap ? "on" : "off";
-            string minimapConfig = MinimapConfig;
 
             return $@"
             <!DOCTYPE html>
@@ -468,7 +465,7 @@ namespace JeusManager
                             language: '{monacoLang}',
                             theme: '{themeName}',
                             automaticLayout: true,
-                            minimap: {minimapConfig},
+                            minimap: {MinimapConfig},
                             scrollBeyondLastLine: {_scrollBeyondLastLine.ToString().ToLower()},
                             wordWrap: '{wordWrapOption}',
                             readOnly: {_isReadOnly.ToString().ToLower()},
@@ -520,13 +517,13 @@ namespace JeusManager
                         
                         var op = {{ range: range, text: str, forceMoveMarkers: true }};
                         
-                        // 🚀 [핵심 방어] ReadOnly 상태일 경우 executeEdits가 차단되므로 찰나의 순간에만 잠금 해제
+                        // ReadOnly 상태일 경우 executeEdits가 차단되므로 찰나의 순간에만 잠금 해제
                         var readOnlyState = editor.getOption(monaco.editor.EditorOption.readOnly);
                         if (readOnlyState) editor.updateOptions({{ readOnly: false }});
                         
                         editor.executeEdits('logger', [op]);
                         
-                        // 🚀 텍스트 삽입 후 다시 ReadOnly 원래 상태로 즉시 복구
+                        // 텍스트 삽입 후 다시 ReadOnly 원래 상태로 즉시 복구
                         if (readOnlyState) editor.updateOptions({{ readOnly: true }});
                         
                         if (autoScroll) {{

@@ -114,11 +114,11 @@ namespace JeusManager
                     // This is a 14px strip just above the bottom edge for the file name. The
                     // format uses NoWrap and an ellipsis, so long names are cut instead of
                     // wrapped.
-                    var tubRect = new Rectangle(stageRect.X + 4, stageRect.Bottom - 16, stageRect.Width - 8, 14);
+                    var nameRect = new Rectangle(stageRect.X + 4, stageRect.Bottom - 16, stageRect.Width - 8, 14);
                     using var warnFont = new Font("Consolas", 7.2f, FontStyle.Regular);
                     using var warnBrush = new SolidBrush(Color.FromArgb(200, 185, 28, 28));
                     using var warnFormat = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap };
-                    g.DrawString($"X {shortName}", warnFont, warnBrush, tubRect, warnFormat);
+                    g.DrawString($"X {shortName}", warnFont, warnBrush, nameRect, warnFormat);
                 }
             }
             finally
@@ -370,18 +370,17 @@ namespace JeusManager
 
             // Edit 영역에 배경이 없고 컨테이너 배경과 Edit 글자색이 모두 어두우면 컨테이너의 글자색을 사용
             var containerBg = ParseFirstColor(bag.Get("background"));
-            // Despite its name, this holds the edit text colour, not its background.
-            var editBg = ParseFirstColor(editBag.Get("color"));
+            var editTextColor = ParseFirstColor(editBag.Get("color"));
             string? ebg = editBag.Get("background");
 
-            if (containerBg.HasValue && editBg.HasValue && (string.IsNullOrEmpty(ebg) || ebg.Equals("transparent", StringComparison.OrdinalIgnoreCase)))
+            if (containerBg.HasValue && editTextColor.HasValue && (string.IsNullOrEmpty(ebg) || ebg.Equals("transparent", StringComparison.OrdinalIgnoreCase)))
             {
-                double c1Lum = (0.299 * containerBg.Value.R) + (0.587 * containerBg.Value.G) + (0.114 * containerBg.Value.B);
-                double c2Lum = (0.299 * editBg.Value.R) + (0.587 * editBg.Value.G) + (0.114 * editBg.Value.B);
+                double containerLum = (0.299 * containerBg.Value.R) + (0.587 * containerBg.Value.G) + (0.114 * containerBg.Value.B);
+                double editTextLum = (0.299 * editTextColor.Value.R) + (0.587 * editTextColor.Value.G) + (0.114 * editTextColor.Value.B);
                 // Both luminances below 100 on the 0–255 scale would put dark text on a dark
                 // container, e.g. #202020 text on #303030. In that case the container colour
                 // replaces it.
-                if (c1Lum < 100 && c2Lum < 100)
+                if (containerLum < 100 && editTextLum < 100)
                 {
                     string? pCol = bag.Get("color");
                     if (pCol != null) combinedBag.Set("color", pCol);
@@ -1112,17 +1111,17 @@ namespace JeusManager
             // Three-digit shorthand is doubled per digit, e.g. #abc becomes aabbcc.
             if (hex.Length == 3) hex = $"{hex[0]}{hex[0]}{hex[1]}{hex[1]}{hex[2]}{hex[2]}";
 
-            if (hex.Length == 6 && int.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out int val))
+            if (hex.Length == 6 && int.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out int rgb))
             {
-                color = Color.FromArgb(255, (val >> 16) & 0xFF, (val >> 8) & 0xFF, val & 0xFF);
+                color = Color.FromArgb(255, (rgb >> 16) & 0xFF, (rgb >> 8) & 0xFF, rgb & 0xFF);
                 return true;
             }
             // Eight digits are read as RRGGBBAA with alpha last, e.g. #FF000080 is red at alpha
             // 128.
-            if (hex.Length == 8 && uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out uint val2))
+            if (hex.Length == 8 && uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out uint rgba))
             {
-                int r = (int)((val2 >> 24) & 0xFF), g2 = (int)((val2 >> 16) & 0xFF), b2 = (int)((val2 >> 8) & 0xFF), a = (int)(val2 & 0xFF);
-                color = Color.FromArgb(a, r, g2, b2);
+                int r = (int)((rgba >> 24) & 0xFF), g = (int)((rgba >> 16) & 0xFF), b = (int)((rgba >> 8) & 0xFF), a = (int)(rgba & 0xFF);
+                color = Color.FromArgb(a, r, g, b);
                 return true;
             }
             return false;
